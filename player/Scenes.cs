@@ -56,9 +56,8 @@ public static partial class Scenes
 		gameMusic.guiInstructionsSkin = Skin("instructions");
 		gameMusic.texBackground = Tex("instructions background");
 		GuiScript gui = music.Add<GuiScript>();
-		Texture2D[] icons = Texs("room", 8);
-		gui.roomIcon1 = icons[1]; gui.roomIcon2 = icons[2]; gui.roomIcon3 = icons[3]; gui.roomIcon4 = icons[4];
-		gui.roomIcon5 = icons[5]; gui.roomIcon6 = icons[6]; gui.roomIcon7 = icons[7];
+		gui.roomIcon1 = Tex("alphabet room"); gui.roomIcon2 = Tex("bowling room"); gui.roomIcon4 = Tex("tops room"); gui.roomIcon5 = Tex("blocks room");
+		gui.roomIcon6 = Tex("stickers room"); gui.roomIcon7 = Tex("word room"); gui.roomIcon3 = Tex("pool room");
 		gui.sfxOpenDoor = Clip("door open");
 		gui.imgLoading = Tex("loading");
 		menu.gameMusic = music.Prefab();

@@ -8,6 +8,18 @@ using Xunit;
 
 public static class Game
 {
+	// The game's first trip to the Menu in this run (its statics make the first load the only one that picks music).
+	public static readonly string[] FirstMenuLog;
+	public static readonly AudioSource FirstMusic;
+
+	static Game()
+	{
+		Start("StartupScene");
+		Host.Wait(9);
+		FirstMenuLog = Host.Log.ToArray();
+		FirstMusic = Find("Game Music(Clone)").audio;
+	}
+
 	public static void Start(string scene)
 	{
 		Host.Reset(7);

@@ -56,7 +56,7 @@ public static class Game
 		Start("Menu");
 		Host.Wait(0.1f);
 		Click("<" + icon + ">");
-		Host.Wait(2.2f);
+		Host.Wait(2.6f);
 		Click("<instructions background>");
 	}
 }

@@ -173,7 +173,7 @@ public class Room1Alphabet : MonoBehaviour {
 
         if (upperCase) prefabCorrectLetter.name = aLowAlphabet[(int)randNum[(int)randNum[3]]];
         else  prefabCorrectLetter.name = aUpAlphabet[(int)randNum[(int)randNum[3]]];
-        answerLetter = true;
+        PlayRoomScript.answerLetter = true;
         GameObject tmpLetAns = (GameObject)Instantiate(prefabCorrectLetter, letterPosition[3].transform.position, Quaternion.Euler(0,244,0));
         
     }

@@ -27,9 +27,10 @@ public static class Build
 	public static GUISkin Skin(string name) { return new GUISkin { name = name }; }
 	public static string[] Letters(char first) { return Enumerable.Range(0, 26).Select(i => ((char)(first + i)).ToString()).ToArray(); }
 
-	public static GameObject Camera(float x, float y, float z)
+	public static GameObject Camera(float x, float y, float z, float pitch = 0)
 	{
 		GameObject g = Make("Main Camera", x, y, z, tag: "MainCamera");
+		g.transform.rotation = Quaternion.Euler(pitch, 0, 0);
 		g.Add<Camera>();
 		return g;
 	}

@@ -112,14 +112,14 @@ public static partial class Scenes
 
 	static void Room2Bowling()
 	{
-		Room2Bowling room = Camera(6.1f, 7, -13).Add<Room2Bowling>();
+		Room2Bowling room = Camera(6.1f, 10, -13, 20).Add<Room2Bowling>();
 		room.wallPosition = Make("Wall Position", 0, 0, 0);
 		room.ballsPosition = Make("Balls Position", 0, 0, 0);
 		room.particleBoxLetter = Particles<ParticleSystem>("Box Sparkles");
 		room.partExplosionBig = Particles<ParticleSystem>("Big Explosion");
 		room.sfxRollBall = Clip("roll");
 		room.sfxTouchBox = Clip("box touch");
-		GameObject balls = Make("Bowling Balls", 0, 0, 0);
+		GameObject balls = Make("Bowling Balls", 0, 0, 0, tag: "PrefWall");
 		ParticleSystem pinExplosion = Particles<ParticleSystem>("Pin Explosion");
 		foreach (Vector3 at in new[] { new Vector3(6.1f, 4.4f, -1), new Vector3(8, 4.4f, -1.5f) })
 		{
@@ -139,7 +139,7 @@ public static partial class Scenes
 		Make("Lane", 6.1f, 3.2f, 3, 6, 1, 30).Solid();
 		Make("Back Wall", 6.1f, 5, 11.5f, 10, 6, 1).Solid();
 		Make("Return Ball Trigger", 6.1f, 5, 9.5f, 8, 4, 1).Solid(true);
-		Make("Ball Stopper Left", 6.1f, 4.5f, -3.5f, 2, 2, 1).Solid();
+		Make("Ball Stopper Left", 6.1f, 3.95f, -3.5f, 2, 0.5f, 1).Solid();
 		Doors(6.1f, 5.2f, 10.8f, 4);
 	}
 

@@ -56,6 +56,7 @@ public static class Build
 	public static GameObject Hydrant(float x, float y, float z)
 	{
 		GameObject g = Make("Fire Hydrant", x, y, z, 1, 2, 1, "FireHydrant").Body().Paint("FireHydrant");
+		g.rigidbody.mass = 20;
 		g.renderer.sharedMaterial.mainTexture = (Texture)Resources.Load("FireHydrant/FireHydrantRed");
 		return g;
 	}

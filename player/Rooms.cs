@@ -30,7 +30,7 @@ public static partial class Scenes
 		Make("Ceiling", -0.5f, 12.5f, 0, 30, 1, 30).Solid();
 		Make("Left", -10.5f, 6, 0, 1, 14, 30).Solid();
 		Make("Right", 9.5f, 6, 0, 1, 14, 30).Solid();
-		Make("Back", -0.5f, 6, 5.5f, 30, 14, 1).Solid();
+		Make("Back", -0.5f, 6, 7, 30, 14, 4).Solid();
 		Make("Front", -0.5f, 6, -15, 30, 14, 10).Solid();
 		Doors(-0.5f, 1.5f, 4.8f, 8);
 	}
@@ -152,7 +152,7 @@ public static partial class Scenes
 		room.sfxTouch = Clip("touch");
 		Make("Floor", -1.4f, -1.7f, 0, 30, 1, 20).Solid();
 		Make("Box Shelf", -1.4f, 3.25f, 6, 24, 0.5f, 2).Solid();
-		Make("Back Wall", -1.4f, 5, 8.5f, 30, 14, 1).Solid();
+		Make("Back Wall", -1.4f, 5, 10, 30, 14, 4).Solid();
 		Doors(-1.4f, 0.3f, 7.8f, 11);
 	}
 
@@ -179,7 +179,7 @@ public static partial class Scenes
 		Make("Pool Ceiling", 0, 12.5f, 0, 20, 1, 40).Solid();
 		Make("Pool Left", -9.5f, 6, 0, 1, 14, 40).Solid();
 		Make("Pool Right", 9.5f, 6, 0, 1, 14, 40).Solid();
-		Make("Pool Back", 0, 6, 9.5f, 20, 14, 1).Solid();
+		Make("Pool Back", 0, 6, 11, 20, 14, 4).Solid();
 		Make("Pool Front", 0, 6, -17, 20, 14, 22).Solid();
 		Doors(0, 1.5f, 8.8f, 5);
 	}

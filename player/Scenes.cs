@@ -98,7 +98,7 @@ public static partial class Scenes
 		room.sfxIncorrect = Clips("incorrect 1", "incorrect 2");
 		Hydrant(-11, 1, 4.5f);
 		Make("Floor", 0, -0.5f, 0, 40, 1, 20).Solid();
-		Make("Wall", 0, 6, 5.5f, 40, 14, 1).Solid();
+		Make("Wall", 0, 6, 7, 40, 14, 4).Solid();
 		Doors(0, 1.5f, 4.8f, 9);
 	}
 

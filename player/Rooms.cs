@@ -80,7 +80,7 @@ public static partial class Scenes
 		can.sfxOutOfBounds = Clip("out of bounds");
 		Make("Pool", -3, 1, -7, 4, 2, 4).Solid(true).Add<PoolScript>();
 		Make("Door Plus", 1, 1.5f, -7.9f, 1.5f, 3, 0.2f, "DoorPlus").Solid().Paint("door");
-		Make("Door Minus", -24, 1.5f, -7.9f, 1.5f, 3, 0.2f, "DoorMinus").Solid().Paint("door");
+		Make("Door Minus", -22, 1.5f, -7.9f, 1.5f, 3, 0.2f, "DoorMinus").Solid().Paint("door");
 	}
 
 	static GameObject[] Stickers(params string[] names) { return names.Select(n => Make(n, 0, 0, 0, 1.5f, 1.5f, 0.2f, "Sticker").Body().Paint(n).Prefab()).ToArray(); }

@@ -73,7 +73,7 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text) { return Pressed(Draw("Button", position, text)); }
 		public static bool Button(Rect position, Texture image) { return Pressed(Draw("Button", position, Name(image))); }
-		public static bool RepeatButton(Rect position, Texture image) { return Host.held && Draw("RepeatButton", position, Name(image)).Contains(Host.mouse); }
+		public static bool RepeatButton(Rect position, Texture image) { return Draw("RepeatButton", position, Name(image)).Contains(Host.mouse) && Host.held; }
 		public static void Box(Rect position, string text) { Draw("Box", position, text); }
 		public static void Box(Rect position, Texture image) { Draw("Box", position, Name(image)); }
 		public static void Box(Rect position, Texture image, GUIStyle style) { Draw("Box", position, Name(image)); }

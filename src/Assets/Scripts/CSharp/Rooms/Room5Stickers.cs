@@ -32,7 +32,7 @@ public class Room5Stickers : MonoBehaviour
     private Vector3 liftScale;
     private bool newSticker;
     private Vector3 origScale;
-    private bool showIcons;
+    private bool showIcons { get { return StickerGuiMenu.showMenu; } set { StickerGuiMenu.showMenu = value; } }
     private StickerGuiMenu stickerGuiScript;
     private int zIndex;
     public Room5Stickers()
@@ -151,7 +151,7 @@ public class Room5Stickers : MonoBehaviour
     }
     public virtual void Reload()
     {
-        displayDoors = UniversalScript.displayDoors;
+        displayDoors = UniversalScript.doorOption == 1;
         StickerGuiMenu.iconSet = IconSet.Nothing;
         displayLiteVersion = false;
         stickerName = "Null";

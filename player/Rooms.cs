@@ -124,6 +124,7 @@ public static partial class Scenes
 		Make("Chalk Board Boundary", 0, 6, 9.5f, 16, 9, 1).Solid(true);
 		Make("DragPlane", 0, 6, 11, 60, 40, 1).Solid(true);
 		Make("Sticker Shelf", 0, -0.5f, 9, 30, 1, 6).Solid();
+		Doors(0, 1.5f, 9, 12);
 	}
 
 	static void Room6WordRoom()

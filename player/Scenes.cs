@@ -140,7 +140,7 @@ public static partial class Scenes
 		Make("Back Wall", 6.1f, 5, 11.5f, 10, 6, 1).Solid();
 		Make("Return Ball Trigger", 6.1f, 5, 9.5f, 8, 4, 1).Solid(true);
 		Make("Ball Stopper Left", 6.1f, 3.95f, -3.5f, 2, 0.5f, 1).Solid();
-		Doors(6.1f, 5.2f, 10.8f, 4);
+		Doors(6.1f, 5.2f, 10.8f, 5.5f);
 	}
 
 	// A wall of letter boxes, each showing the letter of its name on its face.

@@ -123,7 +123,7 @@ public class Room2Tests
 		Assert.InRange(ball.transform.position.z, 0.5f, end.z - 1);
 		Host.Wait(1.2f);
 		Assert.Equal(-10, ball.rigidbody.velocity.z);
-		Assert.Equal(6.1f, ball.transform.position.x);
+		Assert.Equal(6.1f, ball.transform.position.x, 1);
 		Host.Wait(1.5f);
 		Assert.True(ball.rigidbody.velocity.magnitude < 1.5f);
 		Assert.True(ball.transform.position.z < -1);

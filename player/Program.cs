@@ -48,7 +48,7 @@ public static class Program
 	public static string Look()
 	{
 		string text = string.Format(CultureInfo.InvariantCulture, "level {0}, time {1:0.00} s\n", Host.Level, Time.time);
-		foreach (GUI.Item item in Host.Screen) text += "  gui " + item + "\n";
+		foreach (GUI.Item item in Host.Screen) text += "  gui " + item.ToString().Replace("\n", " ") + "\n";
 		Camera camera = Camera.main;
 		if (!camera) return text;
 		foreach (GameObject g in Host.Live())

@@ -554,6 +554,7 @@ public class PlayRoomScript : MonoBehaviour
 				numBubbles++;
 				newBubble = (GameObject)UnityEngine.Object.Instantiate(rm2Bubble, letterPosition[4].transform.position, Quaternion.identity);
 				boxCount++;
+				randNum[0] = UnityEngine.Random.Range(0, 26);
 				newBubble.name = aUpAlphabet[RuntimeServices.UnboxInt32(randNum[0])] + boxCount;
 				newBubble.tag = "Incomplete";
 				bubbleComplete = false;

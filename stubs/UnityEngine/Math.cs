@@ -168,7 +168,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color black { get { return new Color(0, 0, 0); } }
 		public static Color white { get { return new Color(1, 1, 1); } }
-		public override string ToString() { return string.Format("rgb({0:0.##}, {1:0.##}, {2:0.##})", r, g, b); }
 	}
 
 	public struct Rect

@@ -56,7 +56,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		public bool enabled = true;
 
 		internal Vector3 Min { get { return transform.position - Size / 2; } }
 		internal Vector3 Max { get { return transform.position + Size / 2; } }
@@ -91,10 +90,9 @@ namespace UnityEngine
 		const float Touching = 1e-3f;
 		internal static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
-		static List<Collider> Colliders() { return Host.Live().Select(g => g.collider).Where(c => c && c.enabled).ToList(); }
+		static List<Collider> Colliders() { return Host.Live().Select(g => g.collider).Where(c => c).ToList(); }
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, -1); }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, -1); }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
 		{
 			RaycastHit[] hits = RaycastAll(ray, distance, layerMask);
@@ -102,7 +100,6 @@ namespace UnityEngine
 			return hits.Length > 0;
 		}
 
-		public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity, -1); }
 		// Every object is on layer 0, so a mask without bit 0 hits nothing.
 		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
 		{

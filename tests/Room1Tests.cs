@@ -55,11 +55,17 @@ public class Room1Tests
 		Assert.Contains("[sound] boom", Host.Log);
 		Assert.Contains("[sound] cheer", Host.Log);
 		Assert.Contains(Host.Log, l => l.StartsWith("[sound] correct"));
-		Host.Wait(3.8f);
+		Host.Wait(3.4f);
 		Assert.All(letters, l => Assert.False(l));
 		Assert.False(answer);
+		bool flagged = false;
+		while (!Host.Live().Any(g => g.tag == "CorrectLetter")) { Host.Frame(); flagged |= PlayRoomScript.answerLetter; }
+		Host.Frame();
+		Assert.True(flagged);
+		Assert.False(PlayRoomScript.answerLetter);
 		Assert.Equal(3, Letters().Length);
-		Assert.Single(Host.Live(), g => g.tag == "CorrectLetter");
+		Assert.All(Letters(), l => Assert.True(l.GetComponent<HingeJoint>()));
+		Assert.False(Answer().GetComponent<HingeJoint>());
 	}
 
 	[Fact]

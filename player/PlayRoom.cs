@@ -18,8 +18,8 @@ public static partial class Scenes
 		Make("Floor", 50, -0.5f, 0, 200, 1, 40).Solid();
 		for (int i = 0; i < 7; i++)
 		{
-			Make("Door Plus", RoomX[i] + 6.5f, 6, 11.5f, 1, 3, 0.2f, "DoorPlus").Solid().Paint("door");
-			Make("Door Minus", RoomX[i] - 6.5f, 6, 11.5f, 1, 3, 0.2f, "DoorMinus").Solid().Paint("door");
+			Make("Door Plus", RoomX[i] + 6, 6, 9, 1, 3, 0.2f, "DoorPlus").Solid().Paint("door");
+			Make("Door Minus", RoomX[i] - 6, 6, 9, 1, 3, 0.2f, "DoorMinus").Solid().Paint("door");
 		}
 		room.aUpAlphabet = Letters('A');
 		room.aLowAlphabet = Letters('a');

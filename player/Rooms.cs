@@ -32,7 +32,7 @@ public static partial class Scenes
 		Make("Right", 9.5f, 6, 0, 1, 14, 30).Solid();
 		Make("Back", -0.5f, 6, 7, 30, 14, 4).Solid();
 		Make("Front", -0.5f, 6, -15, 30, 14, 10).Solid();
-		Doors(-0.5f, 1.5f, 4.8f, 8);
+		Doors(-0.5f, 1.5f, 0, 8);
 	}
 
 	// A top as its prefab is laid out: at (-0.5, 4, -5), where the room puts its copies.
@@ -79,7 +79,7 @@ public static partial class Scenes
 		can.sfxDelete = Clip("delete");
 		can.sfxOutOfBounds = Clip("out of bounds");
 		Make("Pool", -3, 1, -7, 4, 2, 4).Solid(true).Add<PoolScript>();
-		Make("Door Plus", 1, 1.5f, -7.9f, 1.5f, 3, 0.2f, "DoorPlus").Solid().Paint("door");
+		Make("Door Plus", 2.5f, 1.5f, -7.9f, 1.5f, 3, 0.2f, "DoorPlus").Solid().Paint("door");
 		Make("Door Minus", -22, 1.5f, -7.9f, 1.5f, 3, 0.2f, "DoorMinus").Solid().Paint("door");
 	}
 
@@ -124,7 +124,6 @@ public static partial class Scenes
 		Make("Chalk Board Boundary", 0, 6, 9.5f, 16, 9, 1).Solid(true);
 		Make("DragPlane", 0, 6, 11, 60, 40, 1).Solid(true);
 		Make("Sticker Shelf", 0, -0.5f, 9, 30, 1, 6).Solid();
-		Doors(0, 1.5f, 9, 12);
 	}
 
 	static void Room6WordRoom()
@@ -182,6 +181,6 @@ public static partial class Scenes
 		Make("Pool Right", 9.5f, 6, 0, 1, 14, 40).Solid();
 		Make("Pool Back", 0, 6, 11, 20, 14, 4).Solid();
 		Make("Pool Front", 0, 6, -17, 20, 14, 22).Solid();
-		Doors(0, 1.5f, 8.8f, 5);
+		Doors(0, 1.5f, -4, 8);
 	}
 }

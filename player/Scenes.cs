@@ -99,7 +99,7 @@ public static partial class Scenes
 		Hydrant(-11, 1, 4.5f);
 		Make("Floor", 0, -0.5f, 0, 40, 1, 20).Solid();
 		Make("Wall", 0, 6, 7, 40, 14, 4).Solid();
-		Doors(0, 1.5f, 4.8f, 9);
+		Doors(0, 1.5f, 3.5f, 9.5f);
 	}
 
 	static GameObject Letter(string tag, float size)
@@ -140,7 +140,7 @@ public static partial class Scenes
 		Make("Back Wall", 6.1f, 5, 11.5f, 10, 6, 1).Solid();
 		Make("Return Ball Trigger", 6.1f, 5, 9.5f, 8, 4, 1).Solid(true);
 		Make("Ball Stopper Left", 6.1f, 3.95f, -3.5f, 2, 0.5f, 1).Solid();
-		Doors(6.1f, 5.2f, 10.8f, 5.5f);
+		Doors(6.1f, 5.2f, 2, 9);
 	}
 
 	// A wall of letter boxes, each showing the letter of its name on its face.

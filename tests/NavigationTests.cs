@@ -8,13 +8,18 @@ public class NavigationTests
 	static readonly string[] Icons = { "<alphabet room>", "<bowling room>", "<tops room>", "<blocks room>", "<stickers room>", "<word room>", "<pool room>" };
 	static readonly string[] Instructions = { "Choose the Correct Letter", "Let's go BOWLING!!", "SPIN it Around!", "What can you BUILD?", "Pick a STICKER", "What does this SPELL?", "Pop a BUBBLE" };
 
-	static void Arrive(int room)
+	// The instructions are closed at the window's point nearest the door: the click closes them and opens no door.
+	static void Arrive(int room, string door)
 	{
 		Host.Wait(2.1f);
 		Assert.Equal(Levels[room], Host.Level);
 		Host.Frame();
 		Assert.StartsWith(Instructions[room], Host.Screen.Single(i => i.kind == "Label").text);
-		Game.Click("<instructions background>");
+		Rect window = Game.Gui("<instructions background>").rect;
+		GameObject near = Host.Live().FirstOrDefault(g => g.tag == door);
+		Vector2 at = near ? Game.ScreenPoint(near) : new Vector2(window.x, window.y);
+		Host.Click(Mathf.Clamp(at.x, window.x, window.x + window.width - 1), Mathf.Clamp(at.y, window.y, window.y + window.height - 1));
+		Assert.False(Game.Shows("<instructions background>") || Game.Shows("<loading>"));
 	}
 
 	static void Door(string tag) { Game.Click(Host.Live().First(g => g.tag == tag)); }
@@ -29,7 +34,7 @@ public class NavigationTests
 			Game.Click(Icons[room]);
 			Assert.Contains("[sound] door open", Host.Log);
 			Assert.True(Game.Shows("<loading>"));
-			Arrive(room);
+			Arrive(room, "DoorMinus");
 		}
 		Game.Click("Menu");
 		Host.Wait(0.1f);
@@ -45,9 +50,10 @@ public class NavigationTests
 		Game.Enter("alphabet room");
 		for (int room = 1; room < 7; room++)
 		{
-			Door("DoorPlus");
-			Door("DoorPlus");
-			Arrive(room);
+			for (int click = 0; click < 2; click++)
+				if (Host.Level == "Room5Stickers") Game.Click("<door right>");
+				else Door("DoorPlus");
+			Arrive(room, "DoorPlus");
 		}
 	}
 
@@ -56,7 +62,7 @@ public class NavigationTests
 	{
 		Game.Enter("pool room");
 		Door("DoorPlus");
-		Arrive(0);
+		Arrive(0, "DoorPlus");
 	}
 
 	[Fact]
@@ -64,9 +70,9 @@ public class NavigationTests
 	{
 		Game.Enter("alphabet room");
 		Door("DoorMinus");
-		Arrive(6);
+		Arrive(6, "DoorMinus");
 		Door("DoorMinus");
-		Arrive(5);
+		Arrive(5, "DoorMinus");
 	}
 
 	[Fact]

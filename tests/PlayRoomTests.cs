@@ -91,9 +91,9 @@ public class PlayRoomTests
 		Assert.Equal(6, bubbles.Length);
 		Assert.All(bubbles, b => Assert.Matches("^[A-Z][0-9]+$", b.name));
 		Assert.Equal(10, room.rm2WaterFountain.particleEmitter.localVelocity.y);
-		GameObject bubble = bubbles[0];
-		Game.Click(bubble);
+		Game.Click(bubbles[0]);
 		Assert.Contains("[sound] pop", Host.Log);
+		GameObject bubble = bubbles.Single(b => !b.renderer.enabled);
 		Host.Wait(1.3f);
 		Assert.Equal(room.letterPosition[5].transform.position, bubble.transform.position);
 		Host.Click(900, 400);
@@ -134,6 +134,12 @@ public class PlayRoomTests
 		Assert.True(held.rigidbody.useGravity);
 		Host.Wait(1.5f);
 		Assert.Equal(0.5f, held.transform.position.y, 2);
+		foreach (string door in new[] { "DoorPlus", "DoorMinus", "DoorMinus" })
+		{
+			Game.Click(InView(door));
+			Host.Wait(2.1f);
+		}
+		Assert.True(Game.Shows("Room\n2"));
 	}
 
 	[Fact]

@@ -96,6 +96,10 @@ public class Room5Tests
 	public void TheDoorButtonsGoToTheNeighbourRoomsAndFollowTheMenusDoorOption()
 	{
 		Game.Enter("stickers room");
+		Game.Click("<food>");
+		Game.Click("<food icon 2>");
+		Host.Wait(2.1f);
+		Assert.Equal("Room5Stickers", Host.Level);
 		Game.Click("<door left>");
 		Host.Wait(2.1f);
 		Assert.Equal("Room4BuildingBlocks", Host.Level);

@@ -12,7 +12,7 @@ public static partial class Scenes
 		room.particleHydrant = Emitter<ParticleAnimator>("Hydrant Water", 5, 2.5f, 4.5f);
 		room.sfxHydrant = Clip("hydrant");
 		GameObject baseball = Top("Baseball Stuff");
-		GameObject bat = Make("Bat", -0.5f, 7.75f, -5, 1.5f, 0.25f, 1.5f).Body().Paint("bat").Under(baseball);
+		GameObject bat = Make("Bat", -0.5f, 7.75f, -5, 1.5f, 0.25f, 1.5f, "Top").Body().Paint("bat").Under(baseball);
 		bat.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		TopScript pitcher = baseball.GetComponent<TopScript>();
 		pitcher.prefBaseballEnv = Make("Baseball Field", 0, 0.05f, 0, 20, 0.1f, 20, "Delete").Paint("grass").Prefab();

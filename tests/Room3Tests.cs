@@ -86,6 +86,9 @@ public class Room3Tests
 		int launched = Game.Count("[sound] launch");
 		Host.Wait(2);
 		Assert.Equal(launched, Game.Count("[sound] launch"));
+		Game.Click("Reset");
+		Host.Frame();
+		Assert.False(bat);
 	}
 
 	[Fact]

@@ -44,11 +44,13 @@ public static class Program
 		return 0;
 	}
 
-	// The level, the time, this frame's GUI items and the objects in view with their screen points.
+	// The level, the time, this frame's GUI items, the playing sounds and the objects in view with their screen points.
 	public static string Look()
 	{
 		string text = string.Format(CultureInfo.InvariantCulture, "level {0}, time {1:0.00} s\n", Host.Level, Time.time);
 		foreach (GUI.Item item in Host.Screen) text += "  gui " + item.ToString().Replace("\n", " ") + "\n";
+		foreach (AudioSource source in Host.Live().Select(g => g.audio).Where(a => a && a.isPlaying))
+			text += string.Format(CultureInfo.InvariantCulture, "  sound {0} volume {1:0.##}\n", source.clip.name, source.volume);
 		Camera camera = Camera.main;
 		if (!camera) return text;
 		foreach (GameObject g in Host.Live())

@@ -39,6 +39,15 @@ public class PlayRoomTests
 	}
 
 	[Fact]
+	public void ThePlayroomMusicPlaysWhenTheSceneLoads()
+	{
+		Game.Start("PlayRoom");
+		Assert.Contains("[sound] playroom music", Host.Log);
+		Assert.True(Camera.main.audio.isPlaying);
+		Assert.Equal(0.3f, Camera.main.audio.volume);
+	}
+
+	[Fact]
 	public void ArrowsAndDoorsMoveBetweenRoomsWithWrapsMenuResetAndMusicVolume()
 	{
 		Choose(6);

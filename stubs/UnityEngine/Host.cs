@@ -118,6 +118,8 @@ namespace UnityEngine
 			List<MonoBehaviour> waking = awakeQueue.Where(b => !b.gameObject.prefab).ToList();
 			awakeQueue.Clear();
 			foreach (MonoBehaviour b in waking) Send(b, "Awake");
+			foreach (GameObject g in Live().Where(g => !Root(g).kept))
+				foreach (AudioSource source in g.components.OfType<AudioSource>()) if (source.clip) source.Play();	// play on awake
 			if (announce)
 				foreach (MonoBehaviour b in Behaviours(false)) Send(b, "OnLevelWasLoaded", Scenes.Keys.ToList().IndexOf(level));
 		}

@@ -79,8 +79,7 @@ public static partial class Scenes
 		can.sfxDelete = Clip("delete");
 		can.sfxOutOfBounds = Clip("out of bounds");
 		Make("Pool", -3, 1, -7, 4, 2, 4).Solid(true).Add<PoolScript>();
-		Make("Door Plus", 2.5f, 1.5f, -7.9f, 1.5f, 3, 0.2f, "DoorPlus").Solid().Paint("door");
-		Make("Door Minus", -22, 1.5f, -7.9f, 1.5f, 3, 0.2f, "DoorMinus").Solid().Paint("door");
+		Doors(-9.75f, 1.5f, -7.9f, 12.25f);
 	}
 
 	static GameObject[] Stickers(params string[] names) { return names.Select(n => Make(n, 0, 0, 0, 1.5f, 1.5f, 0.2f, "Sticker").Body().Paint(n).Prefab()).ToArray(); }

@@ -27,7 +27,7 @@ namespace UnityEngine
 		public static void Quit() { Host.Write("[quit]"); Host.Quit = true; }
 	}
 
-	// Loads the placeholder art copied beside the build: a path, or a path plus one extension, any case.
+	// Loads the placeholder art copied beside the build: a path without its extension, any case, as in Unity.
 	public static class Resources
 	{
 		static Dictionary<string, Object> loaded = new Dictionary<string, Object>();
@@ -40,7 +40,7 @@ namespace UnityEngine
 			string file = Directory.Exists(folder) ? Directory.EnumerateFiles(folder, "*", SearchOption.AllDirectories).FirstOrDefault(f =>
 			{
 				string relative = Path.GetRelativePath(folder, f).Replace('\\', '/').ToLowerInvariant();
-				return relative == key || Path.ChangeExtension(relative, null) == key;
+				return Path.ChangeExtension(relative, null) == key;
 			}) : null;
 			if (file == null) return null;
 			string name = Path.GetFileNameWithoutExtension(file);

@@ -162,7 +162,7 @@ public class StartupScene : MonoBehaviour {
 		Material[] materialArray = null;
 		materialArray = newBox.renderer.materials; // Copy the existing materials into the array.
 		materialArray[0] = (Material)Resources.Load("BoxMaterial/" + randColor);
-		materialArray[1] = (Material)Resources.Load(letterCase + "case/" + letter + ".mat");
+		materialArray[1] = (Material)Resources.Load(letterCase + "case/" + letter);
 		newBox.renderer.materials = materialArray; // set the material of the newly created object
 	}
 }

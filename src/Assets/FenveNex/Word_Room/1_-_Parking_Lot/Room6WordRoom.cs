@@ -229,101 +229,101 @@ public class Room6WordRoom : MonoBehaviour {
 
 				//Basket Ball
 				case 0:
-					textBox[7].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/B.mat");
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/s.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/k.mat");
-					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e.mat");
-					textBox[12].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/t.mat");
-					textBox[16].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/B.mat");
-					textBox[17].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a.mat");
-					textBox[18].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/l.mat");
-					textBox[19].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/l.mat");
+					textBox[7].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/B");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/s");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/k");
+					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e");
+					textBox[12].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/t");
+					textBox[16].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/B");
+					textBox[17].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a");
+					textBox[18].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/l");
+					textBox[19].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/l");
 					break;
 
 				//Tree
 				case 1:
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/T.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e.mat");
-					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e.mat");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/T");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e");
+					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e");
 					break;
 
 				//Cat
 				case 2:
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/C.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/t.mat");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/C");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/t");
 					break;
 
 				//Chair
 				case 3:
-					textBox[7].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/C.mat");
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/h.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/i.mat");
-					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r.mat");
+					textBox[7].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/C");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/h");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/i");
+					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r");
 					break;
 
 				//Door
 				case 4:
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/D.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o.mat");
-					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r.mat");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/D");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o");
+					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r");
 					break;
 
 				//Fire Hydrant
 				case 5:
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/F.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/i.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r.mat");
-					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e.mat");
-					textBox[14].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/H.mat");
-					textBox[15].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/y.mat");
-					textBox[16].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/d.mat");
-					textBox[17].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r.mat");
-					textBox[18].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a.mat");
-					textBox[19].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/n.mat");
-					textBox[20].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/t.mat");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/F");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/i");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r");
+					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e");
+					textBox[14].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/H");
+					textBox[15].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/y");
+					textBox[16].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/d");
+					textBox[17].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/r");
+					textBox[18].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/a");
+					textBox[19].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/n");
+					textBox[20].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/t");
 					break;
 
 				//Mouse
 				case 6:
-					textBox[7].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/M.mat");
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/u.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/s.mat");
-					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e.mat");
+					textBox[7].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/M");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/u");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/s");
+					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/e");
 					break;
 
 				//Pool
 				case 7:
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/P.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o.mat");
-					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/l.mat");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/P");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o");
+					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/l");
 					break;
 
 				//Box
 				case 8:
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/B.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/x.mat");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/B");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/x");
 					break;
 
 				//Bowling Pin
 				case 9:
-					textBox[7].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/B.mat");
-					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o.mat");
-					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/w.mat");
-					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/l.mat");
-					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/i.mat");
-					textBox[12].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/n.mat");
-					textBox[13].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/g.mat");
-					textBox[16].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/P.mat");
-					textBox[17].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/i.mat");
-					textBox[18].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/n.mat");
+					textBox[7].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/B");
+					textBox[8].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/o");
+					textBox[9].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/w");
+					textBox[10].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/l");
+					textBox[11].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/i");
+					textBox[12].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/n");
+					textBox[13].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/g");
+					textBox[16].renderer.sharedMaterial = (Material)Resources.Load("Uppercase/P");
+					textBox[17].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/i");
+					textBox[18].renderer.sharedMaterial = (Material)Resources.Load("Lowercase/n");
 					break;
 
 				//No Active Word

@@ -14,7 +14,7 @@ public static partial class Scenes
 		camera.Add<AudioSource>().clip = Clip("playroom music");
 		PlayRoomScript room = camera.Add<PlayRoomScript>();
 		room.cameraPosition = RoomX.Concat(new[] { -40f, -20f, 128f }).Select((x, i) => Make("Camera Spot " + i, x, 5, -10).transform).ToArray();
-		room.invisibleBackWall = Make("Invisible Back Wall", 50, 10, 21, 200, 40, 2).Solid();
+		room.invisibleBackWall = Make("Invisible Back Wall", 50, 6, 21, 200, 14, 2).Solid();
 		Make("Floor", 50, -0.5f, 0, 200, 1, 40).Solid();
 		for (int i = 0; i < 7; i++)
 		{

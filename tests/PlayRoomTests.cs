@@ -21,6 +21,13 @@ public class PlayRoomTests
 		return Host.Live().Where(g => g.tag == tag).OrderBy(g => Mathf.Abs(g.transform.position.x - Camera.main.transform.position.x)).First();
 	}
 
+	// A press on the open space above the back wall, where the ray hits nothing.
+	static void ClickTheSky()
+	{
+		Host.Click(512, 100);
+		Assert.DoesNotContain(Host.Log, l => l.StartsWith("[error]"));
+	}
+
 	[Fact]
 	public void TheChooserListsTheRoomsAndGlidesToTheChosenOneOrQuits()
 	{
@@ -116,6 +123,10 @@ public class PlayRoomTests
 		Game.Click(hydrant);
 		Assert.False(room.rm2ParticleHydrant.particleEmitter.emit);
 		Assert.Equal("FireHydrantRed", hydrant.renderer.material.mainTexture.name);
+		Game.Click("<");
+		Host.Wait(2.1f);
+		Game.Click(">");
+		ClickTheSky();
 	}
 
 	[Fact]
@@ -164,6 +175,7 @@ public class PlayRoomTests
 		Game.Click(room.rm4Hydrant);
 		Assert.False(room.rm4ParticleHydrant.particleEmitter.emit);
 		Assert.Equal("FireHydrantRed", room.rm4Hydrant.renderer.material.mainTexture.name);
+		ClickTheSky();
 	}
 
 	[Fact]
@@ -227,5 +239,6 @@ public class PlayRoomTests
 		Game.Click(box);
 		Assert.True(box.rigidbody.velocity.z > 1);
 		Assert.True(Game.Find("Box Burst(Clone)"));
+		ClickTheSky();
 	}
 }

@@ -463,11 +463,11 @@ public class PlayRoomScript : MonoBehaviour
 					bubbleSelected = false;
 					return;
 				}
-				if (raycastHit.collider.tag == "Complete" && (bool)(UnityEngine.Object)raycastHit.collider.gameObject && !bubbleSelected)
+				if ((bool)(UnityEngine.Object)raycastHit.collider && raycastHit.collider.tag == "Complete" && (bool)(UnityEngine.Object)raycastHit.collider.gameObject && !bubbleSelected)
 				{
 					StartCoroutine_Auto(PopBubble(raycastHit.collider.gameObject));
 				}
-				if (raycastHit.collider.tag == "FireHydrant" && canClick)
+				if ((bool)(UnityEngine.Object)raycastHit.collider && raycastHit.collider.tag == "FireHydrant" && canClick)
 				{
 					raycastHit.collider.rigidbody.AddForce(new Vector3((float)0, (float)0, (float)150), ForceMode.Impulse);
 					AudioSource.PlayClipAtPoint(sfxHydrant, Camera.main.transform.position);
@@ -509,7 +509,7 @@ public class PlayRoomScript : MonoBehaviour
 					}
 				}
 			}
-			if (roomNumber == 4 && raycastHit.collider.tag == "FireHydrant")
+			if (roomNumber == 4 && (bool)(UnityEngine.Object)raycastHit.collider && raycastHit.collider.tag == "FireHydrant")
 			{
 				AudioSource.PlayClipAtPoint(sfxHydrant, Camera.main.transform.position);
 				raycastHit.collider.rigidbody.AddForce(new Vector3((float)0, (float)0, (float)200), ForceMode.Impulse);
@@ -524,7 +524,7 @@ public class PlayRoomScript : MonoBehaviour
 					rm4Hydrant.renderer.material.mainTexture = (Texture)Resources.Load("FireHydrant/FireHydrantRed");
 				}
 			}
-			if (roomNumber == 6)
+			if (roomNumber == 6 && (bool)(UnityEngine.Object)raycastHit.transform)
 			{
 				if (raycastHit.transform.tag == "FireHydrant")
 				{

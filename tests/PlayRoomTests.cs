@@ -143,17 +143,20 @@ public class PlayRoomTests
 		Assert.True(Game.Find("Box1(Clone)"));
 		Game.Click("<switch>");
 		Assert.True(Game.Shows("<block icon 5>"));
-		Host.Wait(1.5f);
-		Vector2 from = Game.ScreenPoint(block);
-		Host.Press(from.x, from.y);
-		GameObject held = Host.Live().Single(g => g.tag == "StackBox" && !g.rigidbody.useGravity);
-		Host.Move(from.x + 150, from.y - 150, 0.3f);
-		Host.Wait(0.2f);
-		Assert.True(held.transform.position.x > 62 && held.transform.position.y > 3);
-		Host.Release();
-		Assert.True(held.rigidbody.useGravity);
-		Host.Wait(1.5f);
-		Assert.Equal(0.5f, held.transform.position.y, 2);
+		for (int pass = 0; pass < 2; pass++)
+		{
+			Host.Wait(1.5f + pass * Host.FrameTime);	// the second release comes on the other kind of frame, with or without a physics step
+			Vector2 from = Game.ScreenPoint(block);
+			Host.Press(from.x, from.y);
+			GameObject held = Host.Live().Single(g => g.tag == "StackBox" && !g.rigidbody.useGravity);
+			Host.Move(from.x + 150, from.y - 150, 0.3f);
+			Host.Wait(0.2f);
+			Assert.True(held.transform.position.x > 62 && held.transform.position.y > 3);
+			Host.Release();
+			Host.Wait(1.5f);
+			Assert.True(held.rigidbody.useGravity);
+			Assert.Equal(0.5f, held.transform.position.y, 2);
+		}
 		foreach (string door in new[] { "DoorPlus", "DoorMinus", "DoorMinus" })
 		{
 			Game.Click(InView(door));
@@ -189,12 +192,15 @@ public class PlayRoomTests
 		Host.Press(from.x, from.y);
 		Host.Move(to.x, to.y, 0.3f);
 		Host.Release();
+		Host.Wait(0.02f);
 		Assert.Contains("[sound] touch", Host.Log);
 		Assert.InRange(sticker.transform.position.x, 90.5f, 95.5f);
+		Host.Frame();	// this press comes on the other kind of frame, with or without a physics step
 		from = Game.ScreenPoint(sticker);
 		Host.Press(from.x, from.y);
 		Host.Move(300, 300, 0.3f);
 		Host.Release();
+		Host.Wait(0.02f);
 		Assert.Contains("[sound] chh", Host.Log);
 		Assert.Equal(home - new Vector3(0, 0, 0.4f), sticker.transform.position);
 	}

@@ -19,7 +19,7 @@ public class Room3Tests
 	// Moves the mouse quickly to and fro across the screen until the top completes.
 	static void SpinToTheEnd()
 	{
-		for (int i = 0; i < 400 && !TopScript.complete; i++) Host.Move(i % 2 == 0 ? 1000 : 10, 400, 0);
+		for (int i = 0; i < 800 && !TopScript.complete; i++) Host.Move(i % 2 == 0 ? 1000 : 10, 400, 0);
 	}
 
 	[Fact]
@@ -96,7 +96,7 @@ public class Room3Tests
 	{
 		GameObject ball = AtTop("Basketball");
 		int bounces = 0;
-		for (int i = 0; i < 250; i++)
+		for (int i = 0; i < 500; i++)
 		{
 			float falling = ball.rigidbody.velocity.y;
 			Host.Frame();

@@ -11,7 +11,8 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public const float FrameTime = 0.02f;
+		// A frame of 0.01 s and Unity's fixed step of 0.02 s: FixedUpdate and the physics step run on every second frame.
+		public const float FrameTime = 0.01f, FixedTime = 0.02f;
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 		public static readonly List<string> Log = new List<string>();
 		public static Action<string> Output;
@@ -24,7 +25,7 @@ namespace UnityEngine
 		internal static long frame;
 		internal static string pendingLevel;
 		internal static Vector2 mouse, pressPoint;
-		internal static bool held, down, up;
+		internal static bool held, down, up, fixedStep;
 		static bool building;
 		static List<MonoBehaviour> awakeQueue = new List<MonoBehaviour>();
 		static List<Coroutine> coroutines = new List<Coroutine>();
@@ -54,8 +55,13 @@ namespace UnityEngine
 				if (fresh.Count == 0) break;
 				foreach (MonoBehaviour b in fresh) if (b && !b.started) { b.started = true; Send(b, "Start"); }
 			}
-			foreach (MonoBehaviour b in Behaviours(true)) Send(b, "FixedUpdate");
-			Physics.Step();
+			if (frame % (long)Math.Round(FixedTime / FrameTime) == 0)
+			{
+				fixedStep = true;
+				foreach (MonoBehaviour b in Behaviours(true)) Send(b, "FixedUpdate");
+				Physics.Step();
+				fixedStep = false;
+			}
 			foreach (MonoBehaviour b in Behaviours(true)) Send(b, "Update");
 			foreach (Coroutine c in coroutines.ToList()) c.Step();
 			GUI.Begin();

@@ -31,7 +31,7 @@ namespace UnityEngine
 		Vector3 Change(Vector3 amount, ForceMode mode)
 		{
 			if (mode == ForceMode.Force || mode == ForceMode.Impulse) amount /= mass;
-			return mode == ForceMode.Force || mode == ForceMode.Acceleration ? amount * Time.deltaTime : amount;
+			return mode == ForceMode.Force || mode == ForceMode.Acceleration ? amount * Host.FixedTime : amount;
 		}
 
 		internal void Integrate(float dt)
@@ -129,7 +129,7 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			List<Collider> colliders = Colliders();
-			foreach (Collider c in colliders) if (c.rigidbody) c.rigidbody.Integrate(Time.deltaTime);
+			foreach (Collider c in colliders) if (c.rigidbody) c.rigidbody.Integrate(Host.FixedTime);
 			foreach (Collider body in colliders.Where(c => c.rigidbody && !c.rigidbody.isKinematic && !c.isTrigger))
 				foreach (Collider wall in colliders.Where(c => !c.rigidbody && !c.isTrigger && c.gameObject != body.gameObject))
 					PushOut(body, wall);

@@ -9,7 +9,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time { get { return (float)(Host.frame * (double)Host.FrameTime); } }
-		public static float deltaTime { get { return Host.FrameTime; } }
+		public static float deltaTime { get { return Host.fixedStep ? Host.FixedTime : Host.FrameTime; } }
 	}
 
 	public static class Debug

@@ -270,7 +270,7 @@ public class PlayRoomScript : MonoBehaviour
 					}
 				}
 			}
-			if (Input.GetMouseButtonUp(0))
+			if (!Input.GetMouseButton(0) && moveStackBox)
 			{
 				if ((bool)(UnityEngine.Object)tempBoxSelected)
 				{
@@ -278,6 +278,7 @@ public class PlayRoomScript : MonoBehaviour
 					tempBoxSelected.rigidbody.velocity = new Vector3((float)0, (float)0, (float)0);
 				}
 				boxSelected = false;
+				moveStackBox = false;
 			}
 		}
 		if (roomNumber == 5)
@@ -329,6 +330,7 @@ public class PlayRoomScript : MonoBehaviour
 				}
 				if ((Input.GetTouch(0).phase == TouchPhase.Ended) && touchStickerName != "Null")
 				{
+					touchStickerSelected = false;
 					for (int l = 0; l < UnityScript.Lang.Extensions.get_length(array2); l++)
 					{
 						if (array2[l].collider.tag == "ChalkBoard")
@@ -343,9 +345,10 @@ public class PlayRoomScript : MonoBehaviour
 					}
 				}
 			}
-			if (Input.GetMouseButtonDown(0))
+			if (mouseButtonClicked)
 			{
-				Ray ray3 = Camera.main.ScreenPointToRay(Input.mousePosition);
+				mouseButtonClicked = false;
+				Ray ray3 = Camera.main.ScreenPointToRay(hitPosition);
 				RaycastHit[] array3 = null;
 				array3 = Physics.RaycastAll(ray3, (float)200, -7);
 				for (int m = 0; m < UnityScript.Lang.Extensions.get_length(array3); m++)
@@ -424,6 +427,8 @@ public class PlayRoomScript : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0))
 		{
+			mouseButtonClicked = true;
+			hitPosition = Input.mousePosition;
 			RaycastHit raycastHit = default(RaycastHit);
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.tag == "DoorPlus" && canClick)
@@ -501,6 +506,7 @@ public class PlayRoomScript : MonoBehaviour
 								mouseBoxName = raycastHit3.collider.name;
 								tempBoxSelected = GameObject.Find(mouseBoxName);
 								boxSelected = true;
+								moveStackBox = true;
 								tempBoxSelected.rigidbody.useGravity = false;
 								tempBoxSelected.rigidbody.angularVelocity = new Vector3((float)0, (float)0, (float)0);
 								return;
@@ -933,6 +939,7 @@ public class PlayRoomScript : MonoBehaviour
 				touchStickerName = "Null";
 				touchStickerSelected = false;
 				mouseStickerSelected = false;
+				mouseButtonClicked = false;
 				zIndex = -1.101f;
 				break;
 			case 6:

@@ -107,6 +107,7 @@ public class Room1Alphabet : MonoBehaviour {
         }
     public IEnumerator CorrectLetterHit()
     {
+        canClick = false;
         gmScript.StartCoroutine(gmScript.SayLetter((string)correctLetter, 0));
         yield return new WaitForSeconds(0.3f);
 
@@ -117,7 +118,6 @@ public class Room1Alphabet : MonoBehaviour {
         AudioSource.PlayClipAtPoint(sfxCorrect[Random.Range(0, sfxCorrect.Length)], transform.position);
         AudioSource.PlayClipAtPoint(sfxCheer,Camera.main.transform.position);
         
-        canClick = false;
 
         yield return new WaitForSeconds(3.4f);
         
@@ -145,13 +145,13 @@ public class Room1Alphabet : MonoBehaviour {
 
     public void RandomizeLetters()
     {
-       randNum[0] = Random.Range(0, 25);
+       randNum[0] = Random.Range(0, 26);
        while(true){
-           randNum[1] = Random.Range(0, 25);
+           randNum[1] = Random.Range(0, 26);
            if ((int)randNum[1] != (int)randNum[0]) break;
        }
         while (true)  {
-            randNum[2] = Random.Range(0, 25);
+            randNum[2] = Random.Range(0, 26);
             if ((int)randNum[2] != (int)randNum[1] && (int)randNum[2] != (int)randNum[0]) break;
         }
         randNum[3] = Random.Range(0, 3);

@@ -61,7 +61,7 @@ private GameObject 	sfxLetterObj;
 	
 	public virtual IEnumerator SayLetter (string letter, float pauseTime) {		// Says letter for Letter Recognition
 		AudioClip sayLetter = (AudioClip) Resources.Load("Letters/"+letter);		// Load clip
-		sfxLetterObj = new GameObject("Sfx Letter");								// Create object
+		GameObject sfxLetterObj = new GameObject("Sfx Letter");								// Create object
 		sfxLetterObj.transform.position = Camera.main.transform.position;
 		sfxLetter = (AudioSource) sfxLetterObj.AddComponent (typeof (AudioSource));	// Add component
 		sfxLetter.clip = sayLetter;

@@ -14,7 +14,7 @@ public class PlayRoomScript : MonoBehaviour
 	[System.NonSerialized]
 	public static bool topRoomReloaded;
 
-	private Quaternion newRotation;
+	private Vector3 newRotation;
 	public GameObject hydrant;
 	public GameObject invisibleBackWall;
 	public GameObject prefabLetter;
@@ -669,7 +669,7 @@ public class PlayRoomScript : MonoBehaviour
 		Fireworks(sfxFireworks[1]);
 		Vector3 startScale = curObject.transform.localScale;
 		Vector3 endScale = Vector3.Scale(startScale, new Vector3(2.5f, 2.5f, 2.5f));
-		newRotation = curObject.transform.rotation;
+		newRotation = curObject.transform.rotation.eulerAngles;
 		float rotationSpeed = UnityEngine.Random.Range(8f, 22f);
 		float i = 0;
 		float rate = 0.333333343f;

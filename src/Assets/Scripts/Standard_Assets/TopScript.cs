@@ -47,7 +47,7 @@ public class TopScript : UnityEngine.MonoBehaviour {
 		reloadOption = false;
 		complete = false;
 		guiOn = false;
-		newRotation = transform.rotation.y;
+		newRotation = transform.rotation.eulerAngles.y;
 		guiOn = true;
 		if (bubbles) {
 			bubbles.Play ();

@@ -111,13 +111,13 @@ public class Room7SwimmingPool : MonoBehaviour {
 	}
 
 	public virtual void RandomizeLetters() { //Randomizes letters shown
-		randNum[0] = Random.Range(0,25);
+		randNum[0] = Random.Range(0,26);
 		do {
-			randNum[1] = Random.Range(0,25);
+			randNum[1] = Random.Range(0,26);
 		} while ((int)randNum[1] == (int)randNum[0]);
 		
 		do {
-			randNum[2] = Random.Range(0,25);
+			randNum[2] = Random.Range(0,26);
 		} while ((int)randNum[2] == (int)randNum[1] || (int)randNum[2] == (int)randNum[0]);
 		
 		randNum[3] = Random.Range(0,3);

@@ -50,7 +50,7 @@ public class Room6WordRoom : MonoBehaviour {
 	private bool wordComplete;
 
 	// [FUNCTIONALITY] Misc
-    private Quaternion newRotation;
+    private Vector3 newRotation;
 
 	public void Start() {
 		if (UniversalScript.liteVersion)
@@ -145,7 +145,7 @@ public class Room6WordRoom : MonoBehaviour {
 		//Object Lerpping and Rotation
 		Vector3 startScale = curObject.transform.localScale;
 		Vector3 endScale = Vector3.Scale(startScale, new Vector3(2.5f, 2.5f, 2.5f));
-		newRotation = curObject.transform.rotation;
+		newRotation = curObject.transform.rotation.eulerAngles;
 		float rotationSpeed = Random.Range(8f, 22f);
 
     	float i = 0.0f;

@@ -21,7 +21,6 @@ public AudioClip[] 	musicTrack;											// Available Songs
 public GuiScript	guiScript;
 
 private AudioSource sfxLetter;
-private GameObject 	sfxLetterObj;
 
 	public virtual void Awake () {
 		DontDestroyOnLoad(gameObject);										// Sets DontDestroyOnLoad
@@ -61,7 +60,7 @@ private GameObject 	sfxLetterObj;
 	
 	public virtual IEnumerator SayLetter (string letter, float pauseTime) {		// Says letter for Letter Recognition
 		AudioClip sayLetter = (AudioClip) Resources.Load("Letters/"+letter);		// Load clip
-		GameObject sfxLetterObj = new GameObject("Sfx Letter");								// Create object
+		GameObject sfxLetterObj = new GameObject("Sfx Letter");					// Create object
 		sfxLetterObj.transform.position = Camera.main.transform.position;
 		sfxLetter = (AudioSource) sfxLetterObj.AddComponent (typeof (AudioSource));	// Add component
 		sfxLetter.clip = sayLetter;

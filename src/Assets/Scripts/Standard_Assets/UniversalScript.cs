@@ -1,10 +1,22 @@
 [System.Serializable()]
-public enum IconSet : int {
-	Nothing = 0,
-	Numbers = 1,
-	Food = 2,
-	Animals = 3,
-	Animals2 = 4,
-	Fish = 5,
-	FancyIcons = 6,
+public class UniversalScript : UnityEngine.MonoBehaviour {
+	[System.NonSerialized]
+	public static  float levelNumber;
+	[System.NonSerialized]
+	public static  bool displayDoors = true;
+	[System.NonSerialized]
+	public static  bool firstLoad = true;
+	[System.NonSerialized]
+	public static  float mainVol = 0.8f;
+	[System.NonSerialized]
+	public static  float musicVol = 0.2f;
+	[System.NonSerialized]
+	public static  int testInt = 3;
+	[System.NonSerialized]
+	public static  int doorOption = 1;
+	[System.NonSerialized]
+	public static  bool liteVersion = true;
+	public static void DoorToggle() {
+		doorOption = (doorOption + 1) % 2;
+	}
 }

@@ -250,7 +250,7 @@ public class PlayRoomScript : MonoBehaviour
 		{
 			Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit[] array1 = null;
-			array1 = Physics.RaycastAll(ray1, (float)200, -7);
+			array1 = Physics.RaycastAll(ray1, 200, -7);
 			if (boxSelected && Input.GetMouseButton(0))
 			{
 				for (int i = 0; i < UnityScript.Lang.Extensions.get_length(array1); i++)
@@ -262,7 +262,7 @@ public class PlayRoomScript : MonoBehaviour
 					}
 					if (raycastHit.collider.name == "StackBlocksPlane")
 					{
-						if ((bool)(UnityEngine.Object)tempBoxSelected)
+						if (tempBoxSelected)
 						{
 							tempBoxSelected.transform.position = Vector3.Lerp(tempBoxSelected.transform.position, raycastHit.point, Time.deltaTime * 20);
 						}
@@ -272,10 +272,10 @@ public class PlayRoomScript : MonoBehaviour
 			}
 			if (!Input.GetMouseButton(0) && moveStackBox)
 			{
-				if ((bool)(UnityEngine.Object)tempBoxSelected)
+				if (tempBoxSelected)
 				{
 					tempBoxSelected.rigidbody.useGravity = true;
-					tempBoxSelected.rigidbody.velocity = new Vector3((float)0, (float)0, (float)0);
+					tempBoxSelected.rigidbody.velocity = new Vector3(0, 0, 0);
 				}
 				boxSelected = false;
 				moveStackBox = false;
@@ -287,7 +287,7 @@ public class PlayRoomScript : MonoBehaviour
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 				RaycastHit[] array2 = null;
-				array2 = Physics.RaycastAll(ray2, (float)200, -7);
+				array2 = Physics.RaycastAll(ray2, 200, -7);
 				GameObject gameObject = null;
 				if (touchStickerName != "Null")
 				{
@@ -302,7 +302,7 @@ public class PlayRoomScript : MonoBehaviour
 							touchStickerName = array2[j].collider.name;
 							touchStickerSelected = true;
 							zIndex += 0.001f;
-							AudioSource.PlayClipAtPoint(sfxClick, Camera.main.transform.position, (float)1);
+							AudioSource.PlayClipAtPoint(sfxClick, Camera.main.transform.position, 1);
 							break;
 						}
 						else
@@ -311,7 +311,7 @@ public class PlayRoomScript : MonoBehaviour
 						}
 					}
 				}
-				if (Input.GetTouch(0).phase == TouchPhase.Moved || (Input.GetTouch(0).phase == TouchPhase.Stationary && (bool)(UnityEngine.Object)gameObject))
+				if (Input.GetTouch(0).phase == TouchPhase.Moved || (Input.GetTouch(0).phase == TouchPhase.Stationary && gameObject))
 				{
 					for (int k = 0; k < UnityScript.Lang.Extensions.get_length(array2); k++)
 					{
@@ -335,7 +335,7 @@ public class PlayRoomScript : MonoBehaviour
 					{
 						if (array2[l].collider.tag == "ChalkBoard")
 						{
-							AudioSource.PlayClipAtPoint(sfxTouch, Camera.main.transform.position, (float)1);
+							AudioSource.PlayClipAtPoint(sfxTouch, Camera.main.transform.position, 1);
 							touchStickerSelected = false;
 							return;
 						}
@@ -350,7 +350,7 @@ public class PlayRoomScript : MonoBehaviour
 				mouseButtonClicked = false;
 				Ray ray3 = Camera.main.ScreenPointToRay(hitPosition);
 				RaycastHit[] array3 = null;
-				array3 = Physics.RaycastAll(ray3, (float)200, -7);
+				array3 = Physics.RaycastAll(ray3, 200, -7);
 				for (int m = 0; m < UnityScript.Lang.Extensions.get_length(array3); m++)
 				{
 					if (array3[m].collider.tag == "Sticker")
@@ -358,7 +358,7 @@ public class PlayRoomScript : MonoBehaviour
 						touchStickerName2 = array3[m].collider.name;
 						mouseStickerSelected = true;
 						zIndex += 0.001f;
-						AudioSource.PlayClipAtPoint(sfxClick, Camera.main.transform.position, (float)1);
+						AudioSource.PlayClipAtPoint(sfxClick, Camera.main.transform.position, 1);
 						break;
 					}
 					else
@@ -371,13 +371,13 @@ public class PlayRoomScript : MonoBehaviour
 			{
 				Ray ray4 = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit[] array4 = null;
-				array4 = Physics.RaycastAll(ray4, (float)200, -7);
+				array4 = Physics.RaycastAll(ray4, 200, -7);
 				GameObject gameObject2 = null;
 				if (touchStickerName2 != "Null")
 				{
 					gameObject2 = GameObject.Find(touchStickerName2);
 				}
-				if ((bool)(UnityEngine.Object)gameObject2)
+				if (gameObject2)
 				{
 					for (int n = 0; n < UnityScript.Lang.Extensions.get_length(array4); n++)
 					{
@@ -401,13 +401,13 @@ public class PlayRoomScript : MonoBehaviour
 				mouseStickerSelected = false;
 				Ray ray5 = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit[] array5 = null;
-				array5 = Physics.RaycastAll(ray5, (float)200, -7);
+				array5 = Physics.RaycastAll(ray5, 200, -7);
 				GameObject gameObject3 = GameObject.Find(touchStickerName2);
 				for (int num = 0; num < UnityScript.Lang.Extensions.get_length(array5); num++)
 				{
 					if (array5[num].collider.tag == "ChalkBoard")
 					{
-						AudioSource.PlayClipAtPoint(sfxTouch, Camera.main.transform.position, (float)1);
+						AudioSource.PlayClipAtPoint(sfxTouch, Camera.main.transform.position, 1);
 						mouseStickerSelected = false;
 						return;
 					}
@@ -440,7 +440,7 @@ public class PlayRoomScript : MonoBehaviour
 					roomNumber = 0;
 					gameObject.transform.position = cameraPosition[8].position;
 				}
-				AudioSource.PlayClipAtPoint(sfxOpenDoor, Camera.main.transform.position + new Vector3((float)6, (float)0, (float)0), (float)1);
+				AudioSource.PlayClipAtPoint(sfxOpenDoor, Camera.main.transform.position + new Vector3(6, 0, 0), 1);
 				RoomEnter(roomNumber);
 				StartCoroutine_Auto(MoveObject(gameObject, transform.position, cameraPosition[roomNumber].position, 2f, transform.rotation, cameraPosition[roomNumber].rotation));
 			}
@@ -453,7 +453,7 @@ public class PlayRoomScript : MonoBehaviour
 					roomNumber = 6;
 					gameObject.transform.position = cameraPosition[9].position;
 				}
-				AudioSource.PlayClipAtPoint(sfxOpenDoor, Camera.main.transform.position - new Vector3((float)5, (float)0, (float)0), (float)1);
+				AudioSource.PlayClipAtPoint(sfxOpenDoor, Camera.main.transform.position - new Vector3(5, 0, 0), 1);
 				RoomEnter(roomNumber);
 				StartCoroutine_Auto(MoveObject(gameObject, transform.position, cameraPosition[roomNumber].position, 2f, transform.rotation, cameraPosition[roomNumber].rotation));
 			}
@@ -461,20 +461,20 @@ public class PlayRoomScript : MonoBehaviour
 			{
 				if (bubbleSelected)
 				{
-					AudioSource.PlayClipAtPoint(sfxBoing, Camera.main.transform.position, (float)1);
+					AudioSource.PlayClipAtPoint(sfxBoing, Camera.main.transform.position, 1);
 					GameObject gameObject = GameObject.Find(touchBubbleName);
 					UnityEngine.Object.Destroy(gameObject);
 					numBubbles--;
 					bubbleSelected = false;
 					return;
 				}
-				if ((bool)(UnityEngine.Object)raycastHit.collider && raycastHit.collider.tag == "Complete" && (bool)(UnityEngine.Object)raycastHit.collider.gameObject && !bubbleSelected)
+				if (raycastHit.collider && raycastHit.collider.tag == "Complete" && raycastHit.collider.gameObject && !bubbleSelected)
 				{
 					StartCoroutine_Auto(PopBubble(raycastHit.collider.gameObject));
 				}
-				if ((bool)(UnityEngine.Object)raycastHit.collider && raycastHit.collider.tag == "FireHydrant" && canClick)
+				if (raycastHit.collider && raycastHit.collider.tag == "FireHydrant" && canClick)
 				{
-					raycastHit.collider.rigidbody.AddForce(new Vector3((float)0, (float)0, (float)150), ForceMode.Impulse);
+					raycastHit.collider.rigidbody.AddForce(new Vector3(0, 0, 150), ForceMode.Impulse);
 					AudioSource.PlayClipAtPoint(sfxHydrant, Camera.main.transform.position);
 					if (!rm2ParticleHydrant.particleEmitter.emit)
 					{
@@ -492,7 +492,7 @@ public class PlayRoomScript : MonoBehaviour
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit[] array = null;
-				array = Physics.RaycastAll(ray2, (float)200, -7);
+				array = Physics.RaycastAll(ray2, 200, -7);
 				for (int i = 0; i < UnityScript.Lang.Extensions.get_length(array); i++)
 				{
 					RaycastHit raycastHit2 = array[i];
@@ -508,17 +508,17 @@ public class PlayRoomScript : MonoBehaviour
 								boxSelected = true;
 								moveStackBox = true;
 								tempBoxSelected.rigidbody.useGravity = false;
-								tempBoxSelected.rigidbody.angularVelocity = new Vector3((float)0, (float)0, (float)0);
+								tempBoxSelected.rigidbody.angularVelocity = new Vector3(0, 0, 0);
 								return;
 							}
 						}
 					}
 				}
 			}
-			if (roomNumber == 4 && (bool)(UnityEngine.Object)raycastHit.collider && raycastHit.collider.tag == "FireHydrant")
+			if (roomNumber == 4 && raycastHit.collider && raycastHit.collider.tag == "FireHydrant")
 			{
 				AudioSource.PlayClipAtPoint(sfxHydrant, Camera.main.transform.position);
-				raycastHit.collider.rigidbody.AddForce(new Vector3((float)0, (float)0, (float)200), ForceMode.Impulse);
+				raycastHit.collider.rigidbody.AddForce(new Vector3(0, 0, 200), ForceMode.Impulse);
 				if (!rm4ParticleHydrant.particleEmitter.emit)
 				{
 					rm4ParticleHydrant.particleEmitter.emit = true;
@@ -530,7 +530,7 @@ public class PlayRoomScript : MonoBehaviour
 					rm4Hydrant.renderer.material.mainTexture = (Texture)Resources.Load("FireHydrant/FireHydrantRed");
 				}
 			}
-			if (roomNumber == 6 && (bool)(UnityEngine.Object)raycastHit.transform)
+			if (roomNumber == 6 && raycastHit.transform)
 			{
 				if (raycastHit.transform.tag == "FireHydrant")
 				{
@@ -539,9 +539,9 @@ public class PlayRoomScript : MonoBehaviour
 				}
 				if (raycastHit.transform.tag == "Box")
 				{
-					raycastHit.collider.rigidbody.AddForce(new Vector3((float)0, (float)UnityEngine.Random.Range(10, 60), (float)90) * 0.3f, ForceMode.Impulse);
+					raycastHit.collider.rigidbody.AddForce(new Vector3(0, UnityEngine.Random.Range(10, 60), 90) * 0.3f, ForceMode.Impulse);
 					UnityEngine.Object.Instantiate(particleBox, raycastHit.transform.position, Quaternion.identity);
-					AudioSource.PlayClipAtPoint(sfxTouch, Camera.main.transform.position, (float)1);
+					AudioSource.PlayClipAtPoint(sfxTouch, Camera.main.transform.position, 1);
 				}
 				if (raycastHit.transform.tag == "WordRoomAnswer" && !wordComplete)
 				{
@@ -565,26 +565,26 @@ public class PlayRoomScript : MonoBehaviour
 				newBubble.tag = "Incomplete";
 				bubbleComplete = false;
 			}
-			if ((bool)(UnityEngine.Object)newBubble)
+			if (newBubble)
 			{
 				if (!(newBubble.transform.localScale.x >= 2.5f) && !bubbleComplete)
 				{
 					newBubble.transform.localScale = newBubble.transform.localScale + Vector3.Scale(newBubble.transform.localScale, new Vector3(0.1f, 0.1f, 0.1f));
 				}
-				else if (!bubbleComplete && (bool)(UnityEngine.Object)newBubble)
+				else if (!bubbleComplete && newBubble)
 				{
-					StartCoroutine_Auto(RaiseFountain((float)1));
-					newBubble.collider.rigidbody.AddForce(new Vector3(UnityEngine.Random.Range(-80f, 80f), UnityEngine.Random.Range(14f, 30f), UnityEngine.Random.Range((float)0, (float)33)), ForceMode.Impulse);
+					StartCoroutine_Auto(RaiseFountain(1));
+					newBubble.collider.rigidbody.AddForce(new Vector3(UnityEngine.Random.Range(-80f, 80f), UnityEngine.Random.Range(14f, 30f), UnityEngine.Random.Range(0f, 33f)), ForceMode.Impulse);
 					bubbleComplete = true;
 					newBubble.tag = "Complete";
 					timeCreated = Time.time;
 				}
 			}
 		}
-		if (reloadOption && (bool)(UnityEngine.Object)curObject)
+		if (reloadOption && curObject)
 		{
 			newRotation.y = newRotation.y + 30 * Time.deltaTime;
-			Vector3 euler = new Vector3((float)0, newRotation.y, (float)0);
+			Vector3 euler = new Vector3(0, newRotation.y, 0);
 			Quaternion rotation = curObject.transform.rotation;
 			rotation.eulerAngles = euler;
 			curObject.transform.rotation = rotation;
@@ -593,7 +593,7 @@ public class PlayRoomScript : MonoBehaviour
 
 	public virtual IEnumerator PopBubble(GameObject bubbleToPop)
 	{
-		AudioSource.PlayClipAtPoint(sfxBoxLetter, Camera.main.transform.position, (float)1);
+		AudioSource.PlayClipAtPoint(sfxBoxLetter, Camera.main.transform.position, 1);
 		bubbleToPop.renderer.enabled = false;
 		touchBubbleName = bubbleToPop.name;
 		bubbleSelected = true;
@@ -606,27 +606,27 @@ public class PlayRoomScript : MonoBehaviour
 				bubbleToPop.transform.rotation,
 				Quaternion.identity));
 		yield return new WaitForSeconds(1.2f);
-		if ((bool)(UnityEngine.Object)bubbleToPop)
+		if (bubbleToPop)
 		{
-			bubbleToPop.rigidbody.angularVelocity = new Vector3((float)0, (float)1, (float)0);
+			bubbleToPop.rigidbody.angularVelocity = new Vector3(0, 1, 0);
 			bubbleToPop.rigidbody.constraints = RigidbodyConstraints.FreezePosition;
 		}
-		StartCoroutine_Auto(RaiseFountain((float)2));
+		StartCoroutine_Auto(RaiseFountain(2));
 		yield break;
 	}
 
 	public virtual IEnumerator RaiseFountain(float secs)
 	{
-		rm2WaterFountain.particleEmitter.localVelocity = new Vector3((float)0, (float)17.5, (float)0);
+		rm2WaterFountain.particleEmitter.localVelocity = new Vector3(0, 17.5f, 0);
 		yield return new WaitForSeconds(secs);
-		rm2WaterFountain.particleEmitter.localVelocity = new Vector3((float)0, (float)10, (float)0);
+		rm2WaterFountain.particleEmitter.localVelocity = new Vector3(0, 10, 0);
 		yield break;
 	}
 
 	public virtual void InstantiateTop()
 	{
-		float num = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(prefabTops));
-		UnityEngine.Object.Instantiate(prefabTops[(int)num], new Vector3((float)71, (float)4, (float)6), Quaternion.Euler((float)0, (float)180, (float)0));
+		int num = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(prefabTops));
+		UnityEngine.Object.Instantiate(prefabTops[num], new Vector3(71, 4, 6), Quaternion.Euler(0, 180, 0));
 	}
 
 	public virtual void FireHydrantHit()
@@ -634,12 +634,12 @@ public class PlayRoomScript : MonoBehaviour
 		AudioSource.PlayClipAtPoint(sfxHydrant, Camera.main.transform.position, 0.8f);
 		if (partHydrant.particleEmitter.emit)
 		{
-			hydrant.renderer.material.color = new Color(0.67f, (float)0, (float)0);
+			hydrant.renderer.material.color = new Color(0.67f, 0, 0);
 			partHydrant.particleEmitter.emit = false;
 		}
 		else
 		{
-			hydrant.renderer.material.color = new Color(0.04f, 0.31f, (float)0);
+			hydrant.renderer.material.color = new Color(0.04f, 0.31f, 0);
 			partHydrant.particleEmitter.emit = true;
 		}
 	}
@@ -650,14 +650,14 @@ public class PlayRoomScript : MonoBehaviour
 		if (aniFanBlade.isPlaying)
 		{
 			aniFanBlade.Stop();
-			partHydrant.force = new Vector3((float)0, (float)0, (float)0);
-			particleBox.force = new Vector3((float)0, (float)0, (float)0);
+			partHydrant.force = new Vector3(0, 0, 0);
+			particleBox.force = new Vector3(0, 0, 0);
 		}
 		else
 		{
 			aniFanBlade.Play();
-			partHydrant.force = new Vector3((float)2, (float)0, (float)0);
-			particleBox.force = new Vector3((float)2, (float)0, (float)0);
+			partHydrant.force = new Vector3(2, 0, 0);
+			particleBox.force = new Vector3(2, 0, 0);
 		}
 	}
 
@@ -672,13 +672,13 @@ public class PlayRoomScript : MonoBehaviour
 		newRotation = curObject.transform.rotation.eulerAngles;
 		float rotationSpeed = UnityEngine.Random.Range(8f, 22f);
 		float i = 0;
-		float rate = 0.333333343f;
+		float rate = 1f / 3;
 		while (i < 1f)
 		{
 			i += Time.deltaTime * rate;
 			newRotation.y = newRotation.y + rotationSpeed;
 			curObject.transform.localScale = Vector3.Lerp(startScale, endScale, i);
-			Vector3 euler = new Vector3((float)0, newRotation.y, (float)0);
+			Vector3 euler = new Vector3(0, newRotation.y, 0);
 			Quaternion rotation = curObject.transform.rotation;
 			rotation.eulerAngles = euler;
 			curObject.transform.rotation = rotation;
@@ -729,7 +729,7 @@ public class PlayRoomScript : MonoBehaviour
 		}
 		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(boxPosition); i++)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(boxPrefab[(int)tempColorNum], new Vector3(boxPosition[i].position.x + 109, boxPosition[i].position.y + 2.1374f, boxPosition[i].position.z + 4), Quaternion.Euler((float)0, (float)0, (float)180));
+			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(boxPrefab[tempColorNum], new Vector3(boxPosition[i].position.x + 109, boxPosition[i].position.y + 2.1374f, boxPosition[i].position.z + 4), Quaternion.Euler(0, 0, 180));
 			int num = i + 1;
 			gameObject.name = "box" + num;
 		}
@@ -883,7 +883,7 @@ public class PlayRoomScript : MonoBehaviour
 			UnityEngine.Object.Destroy(array25[num24]);
 			num24++;
 		}
-		if ((bool)(UnityEngine.Object)curObject)
+		if (curObject)
 		{
 			UnityEngine.Object.Destroy(curObject);
 		}
@@ -894,8 +894,8 @@ public class PlayRoomScript : MonoBehaviour
 		{
 			aniFanBlade.Stop();
 			partHydrant.particleEmitter.emit = false;
-			particleBox.force = new Vector3((float)0, (float)0, (float)0);
-			partHydrant.force = new Vector3((float)0, (float)0, (float)0);
+			particleBox.force = new Vector3(0, 0, 0);
+			partHydrant.force = new Vector3(0, 0, 0);
 		}
 		for (num = 0; num < UnityScript.Lang.Extensions.get_length(partFireworks1); num++)
 		{
@@ -914,7 +914,7 @@ public class PlayRoomScript : MonoBehaviour
 			{
 			case 2:
 				rm2WaterFountain.particleEmitter.emit = true;
-				rm2WaterFountain.particleEmitter.localVelocity = new Vector3((float)0, (float)10, (float)0);
+				rm2WaterFountain.particleEmitter.localVelocity = new Vector3(0, 10, 0);
 				rm2Hydrant.renderer.material.mainTexture = (Texture)Resources.Load("FireHydrant/FireHydrantRed");
 				numBubbles = 0;
 				bubbleComplete = true;
@@ -922,10 +922,10 @@ public class PlayRoomScript : MonoBehaviour
 				timeCreated = Time.time;
 				break;
 			case 3:
-				UnityEngine.Object.Instantiate((UnityEngine.Object)prefBuild[10], new Vector3(59.6f, 6.3f, 9.2f), Quaternion.Euler((float)0, (float)180, (float)0));
+				UnityEngine.Object.Instantiate(prefBuild[10], new Vector3(59.6f, 6.3f, 9.2f), Quaternion.Euler(0, 180, 0));
 				break;
 			case 4:
-				rm4Hydrant.renderer.material.color = new Color(0.67f, (float)0, (float)0);
+				rm4Hydrant.renderer.material.color = new Color(0.67f, 0, 0);
 				rm4ParticleHydrant.particleEmitter.emit = false;
 				InstantiateTop();
 				break;
@@ -945,7 +945,7 @@ public class PlayRoomScript : MonoBehaviour
 			case 6:
 				reloadOption = false;
 				objNumber = (objNumber + 1) % UnityScript.Lang.Extensions.get_length(wordRoomObject);
-				curObject = (GameObject)UnityEngine.Object.Instantiate(wordRoomObject[objNumber], new Vector3((float)108, 1.5f, (float)8), Quaternion.Euler((float)0, (float)180, (float)0));
+				curObject = (GameObject)UnityEngine.Object.Instantiate(wordRoomObject[objNumber], new Vector3(108, 1.5f, 8), Quaternion.Euler(0, 180, 0));
 				StartCoroutine_Auto(CreateBoxes());
 				wordComplete = false;
 				break;
@@ -968,11 +968,11 @@ public class PlayRoomScript : MonoBehaviour
 		while (i < 1f)
 		{
 			i += Time.deltaTime * rate;
-			if ((bool)(UnityEngine.Object)moveObject)
+			if (moveObject)
 			{
 				moveObject.transform.position = Vector3.Lerp(startPos, endPos, i);
 			}
-			if ((bool)(UnityEngine.Object)moveObject)
+			if (moveObject)
 			{
 				moveObject.transform.rotation = Quaternion.Slerp(startRotation, endRotation, i);
 			}
@@ -986,8 +986,8 @@ public class PlayRoomScript : MonoBehaviour
 	{
 		if (roomNumber != -1 && canClick)
 		{
-			GUI.Button(new Rect((float)0, iconWidth, (float)60, (float)60), "Room\n" + roomNumber);
-			if (GUI.Button(new Rect(iconWidth * 0, (float)0, iconWidth, iconWidth), "<") && roomNumber >= 0)
+			GUI.Button(new Rect(0, iconWidth, 60, 60), "Room\n" + roomNumber);
+			if (GUI.Button(new Rect(iconWidth * 0, 0, iconWidth, iconWidth), "<") && roomNumber >= 0)
 			{
 				roomNumber--;
 				if (roomNumber == -1)
@@ -995,11 +995,11 @@ public class PlayRoomScript : MonoBehaviour
 					roomNumber = 6;
 					gameObject.transform.position = cameraPosition[9].position;
 				}
-				AudioSource.PlayClipAtPoint(sfxOpenDoor, Camera.main.transform.position - new Vector3((float)6, (float)0, (float)0));
-				StartCoroutine_Auto(MoveObject(gameObject, transform.position, cameraPosition[roomNumber].position, (float)2, transform.rotation, cameraPosition[roomNumber].rotation));
+				AudioSource.PlayClipAtPoint(sfxOpenDoor, Camera.main.transform.position - new Vector3(6, 0, 0));
+				StartCoroutine_Auto(MoveObject(gameObject, transform.position, cameraPosition[roomNumber].position, 2, transform.rotation, cameraPosition[roomNumber].rotation));
 				RoomEnter(roomNumber);
 			}
-			if (GUI.Button(new Rect(iconWidth * 1, (float)0, iconWidth, iconWidth), ">"))
+			if (GUI.Button(new Rect(iconWidth * 1, 0, iconWidth, iconWidth), ">"))
 			{
 				roomNumber++;
 				if (roomNumber == 7)
@@ -1007,24 +1007,24 @@ public class PlayRoomScript : MonoBehaviour
 					roomNumber = 0;
 					gameObject.transform.position = cameraPosition[8].position;
 				}
-				AudioSource.PlayClipAtPoint(sfxOpenDoor, Camera.main.transform.position + new Vector3((float)6, (float)0, (float)0));
-				StartCoroutine_Auto(MoveObject(gameObject, transform.position, cameraPosition[roomNumber].position, (float)2, transform.rotation, cameraPosition[roomNumber].rotation));
+				AudioSource.PlayClipAtPoint(sfxOpenDoor, Camera.main.transform.position + new Vector3(6, 0, 0));
+				StartCoroutine_Auto(MoveObject(gameObject, transform.position, cameraPosition[roomNumber].position, 2, transform.rotation, cameraPosition[roomNumber].rotation));
 				RoomEnter(roomNumber);
 			}
-			if (GUI.Button(new Rect(iconWidth * 9, (float)0, iconWidth * 2, iconWidth), btnMenu))
+			if (GUI.Button(new Rect(iconWidth * 9, 0, iconWidth * 2, iconWidth), btnMenu))
 			{
 				roomNumber = -1;
 				gameObject.transform.position = cameraPosition[7].transform.position;
 				gameObject.transform.localRotation = cameraPosition[7].transform.localRotation;
 			}
-			GUI.Button(new Rect((float)0, Screen.height - iconWidth * 0.8f - 15, iconWidth * 1.6f, (float)15), "Music");
-			if (GUI.Button(new Rect((float)0, Screen.height - iconWidth * 0.8f, iconWidth * 0.8f, iconWidth * 0.8f), "v"))
+			GUI.Button(new Rect(0, Screen.height - iconWidth * 0.8f - 15, iconWidth * 1.6f, 15), "Music");
+			if (GUI.Button(new Rect(0, Screen.height - iconWidth * 0.8f, iconWidth * 0.8f, iconWidth * 0.8f), "v"))
 			{
-				audio.volume = Mathf.Clamp(audio.volume - 0.1f, (float)0, 1f);
+				audio.volume = Mathf.Clamp(audio.volume - 0.1f, 0, 1f);
 			}
 			if (GUI.Button(new Rect(iconWidth * 0.8f, Screen.height - iconWidth * 0.8f, iconWidth * 0.8f, iconWidth * 0.8f), "^"))
 			{
-				audio.volume = Mathf.Clamp(audio.volume + 0.1f, (float)0, 1f);
+				audio.volume = Mathf.Clamp(audio.volume + 0.1f, 0, 1f);
 			}
 			if (roomNumber == 3 && canClick)
 			{
@@ -1038,31 +1038,31 @@ public class PlayRoomScript : MonoBehaviour
 					{
 						prefBuild[0].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[0], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.Euler((float)0, (float)0, (float)90));
+						UnityEngine.Object.Instantiate(prefBuild[0], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.Euler(0, 0, 90));
 					}
 					if (GUI.Button(new Rect(iconWidth * 5, Screen.height - iconWidth, iconWidth, iconWidth), buildIcon[1]))
 					{
 						prefBuild[1].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[1], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.identity);
+						UnityEngine.Object.Instantiate(prefBuild[1], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.identity);
 					}
 					if (GUI.Button(new Rect(iconWidth * 6, Screen.height - iconWidth, iconWidth, iconWidth), buildIcon[2]))
 					{
 						prefBuild[2].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[2], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.identity);
+						UnityEngine.Object.Instantiate(prefBuild[2], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.identity);
 					}
 					if (GUI.Button(new Rect(iconWidth * 7, Screen.height - iconWidth, iconWidth, iconWidth), buildIcon[3]))
 					{
 						prefBuild[3].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[3], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.identity);
+						UnityEngine.Object.Instantiate(prefBuild[3], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.identity);
 					}
 					if (GUI.Button(new Rect(iconWidth * 8, Screen.height - iconWidth, iconWidth, iconWidth), buildIcon[4]))
 					{
 						prefBuild[4].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[4], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.identity);
+						UnityEngine.Object.Instantiate(prefBuild[4], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.identity);
 					}
 				}
 				if (iconSet == 0)
@@ -1075,31 +1075,31 @@ public class PlayRoomScript : MonoBehaviour
 					{
 						prefBuild[5].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[5], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.identity);
+						UnityEngine.Object.Instantiate(prefBuild[5], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.identity);
 					}
 					if (GUI.Button(new Rect(iconWidth * 5, Screen.height - iconWidth, iconWidth, iconWidth), buildIcon[6]))
 					{
 						prefBuild[6].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[6], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.identity);
+						UnityEngine.Object.Instantiate(prefBuild[6], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.identity);
 					}
 					if (GUI.Button(new Rect(iconWidth * 6, Screen.height - iconWidth, iconWidth, iconWidth), buildIcon[7]))
 					{
 						prefBuild[7].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[7], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.identity);
+						UnityEngine.Object.Instantiate(prefBuild[7], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.identity);
 					}
 					if (GUI.Button(new Rect(iconWidth * 7, Screen.height - iconWidth, iconWidth, iconWidth), buildIcon[8]))
 					{
 						prefBuild[8].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[8], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.identity);
+						UnityEngine.Object.Instantiate(prefBuild[8], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.identity);
 					}
 					if (GUI.Button(new Rect(iconWidth * 8, Screen.height - iconWidth, iconWidth, iconWidth), buildIcon[9]))
 					{
 						prefBuild[9].name = "Box" + boxCount;
 						boxCount++;
-						UnityEngine.Object.Instantiate(prefBuild[9], letterPosition[8].transform.position + new Vector3((float)0, (float)0, 0.78f), Quaternion.identity);
+						UnityEngine.Object.Instantiate(prefBuild[9], letterPosition[8].transform.position + new Vector3(0, 0, 0.78f), Quaternion.identity);
 					}
 				}
 			}
@@ -1110,37 +1110,37 @@ public class PlayRoomScript : MonoBehaviour
 		}
 		if (roomNumber == -1)
 		{
-			GUI.BeginGroup(new Rect(Screen.width * 0.5f - 100, (float)20, (float)200, (float)300));
-			GUI.Box(new Rect((float)0, (float)0, (float)200, (float)300), "Choose Room");
-			if (GUI.Button(new Rect((float)10, (float)20, (float)180, (float)30), "Room 0: Alphabet Room"))
+			GUI.BeginGroup(new Rect(Screen.width * 0.5f - 100, 20, 200, 300));
+			GUI.Box(new Rect(0, 0, 200, 300), "Choose Room");
+			if (GUI.Button(new Rect(10, 20, 180, 30), "Room 0: Alphabet Room"))
 			{
 				roomNumber = 10;
 			}
-			if (GUI.Button(new Rect((float)10, (float)50, (float)180, (float)30), "Room 1: Pyramid Wall"))
+			if (GUI.Button(new Rect(10, 50, 180, 30), "Room 1: Pyramid Wall"))
 			{
 				roomNumber = 11;
 			}
-			if (GUI.Button(new Rect((float)10, (float)80, (float)180, (float)30), "Room 2: Letter Bubbles"))
+			if (GUI.Button(new Rect(10, 80, 180, 30), "Room 2: Letter Bubbles"))
 			{
 				roomNumber = 12;
 			}
-			if (GUI.Button(new Rect((float)10, (float)110, (float)180, (float)30), "Room 3: Building Blocks"))
+			if (GUI.Button(new Rect(10, 110, 180, 30), "Room 3: Building Blocks"))
 			{
 				roomNumber = 13;
 			}
-			if (GUI.Button(new Rect((float)10, (float)140, (float)180, (float)30), "Room 4: Spinning Tops"))
+			if (GUI.Button(new Rect(10, 140, 180, 30), "Room 4: Spinning Tops"))
 			{
 				roomNumber = 14;
 			}
-			if (GUI.Button(new Rect((float)10, (float)170, (float)180, (float)30), "Room 5: Stickers"))
+			if (GUI.Button(new Rect(10, 170, 180, 30), "Room 5: Stickers"))
 			{
 				roomNumber = 15;
 			}
-			if (GUI.Button(new Rect((float)10, (float)200, (float)180, (float)30), "Room 6: Word Room"))
+			if (GUI.Button(new Rect(10, 200, 180, 30), "Room 6: Word Room"))
 			{
 				roomNumber = 16;
 			}
-			if (GUI.Button(new Rect((float)10, (float)230, (float)180, (float)60), btnQuit))
+			if (GUI.Button(new Rect(10, 230, 180, 60), btnQuit))
 			{
 				Application.Quit();
 			}
@@ -1162,7 +1162,7 @@ public class PlayRoomScript : MonoBehaviour
 			}
 			GUI.EndGroup();
 		}
-		if (reloadOption && GUI.Button(new Rect(Screen.width * 0.5f - 80, Screen.height - 150, (float)130, (float)130), reloadImg))
+		if (reloadOption && GUI.Button(new Rect(Screen.width * 0.5f - 80, Screen.height - 150, 130, 130), reloadImg))
 		{
 			firstRound = false;
 			GameObject[] array12 = GameObject.FindGameObjectsWithTag("Box");
@@ -1173,11 +1173,11 @@ public class PlayRoomScript : MonoBehaviour
 				UnityEngine.Object.Destroy(array12[num6]);
 				num6++;
 			}
-			if ((bool)(UnityEngine.Object)curObject)
+			if (curObject)
 			{
 				UnityEngine.Object.Destroy(curObject);
 			}
-			if ((bool)(UnityEngine.Object)go)
+			if (go)
 			{
 				UnityEngine.Object.Destroy(go);
 			}

@@ -21,7 +21,7 @@ public class Room3Tops : MonoBehaviour
         if (UniversalScript.liteVersion == isLiteVersion)
             randTop = UnityEngine.Random.Range(0, 3);
         else
-            randTop = UnityEngine.Random.Range(0, Extensions.get_length(((System.Array)prefabTops)));
+            randTop = UnityEngine.Random.Range(0, Extensions.get_length(prefabTops));
         Reload();
     }
     public virtual void Update()
@@ -59,12 +59,12 @@ public class Room3Tops : MonoBehaviour
         for (int i = 0; i < topBlocks.Length; i++)
             UnityEngine.Object.Destroy(topBlocks[i]);
         GameObject spinAudio = GameObject.Find("Spin Audio");
-        UnityEngine.Object.Destroy(((UnityEngine.Object)spinAudio));
+        UnityEngine.Object.Destroy(spinAudio);
         topRoomReloaded = true;
         if (UniversalScript.liteVersion == isLiteVersion)
             randTop = ((randTop + 1) % 3);
         else
-            randTop = ((randTop + 1) % Extensions.get_length(((System.Array)prefabTops)));
+            randTop = ((randTop + 1) % Extensions.get_length(prefabTops));
         UnityEngine.Object.Instantiate(prefabTops[randTop], new Vector3(-0.5f, 4f, -5f), Quaternion.Euler(0f, 180f, 0f));
     }
     public virtual void OnGUI()

@@ -45,11 +45,11 @@ public class Room4BuildingBlocks : MonoBehaviour
             Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit[] hits = null;
             hits = Physics.RaycastAll(ray1, 50f, -7);
-            for (int i = 0; i < Extensions.get_length(((System.Array)hits)); i++)
+            for (int i = 0; i < Extensions.get_length(hits); i++)
             {
                 if (hits[i].collider.name == "StackBlocksPlane")
                 {
-                    for (int j = 0; j < Extensions.get_length(((System.Array)hits)); j++)
+                    for (int j = 0; j < Extensions.get_length(hits); j++)
                     {
                         if (hits[j].collider.tag == "StackBox")
                         {
@@ -77,7 +77,7 @@ public class Room4BuildingBlocks : MonoBehaviour
         if (boxSelected)
         {
             GameObject tempBoxSelected = GameObject.Find(mouseBoxName);
-            if (!((bool)((UnityEngine.Object)tempBoxSelected)))
+            if (!tempBoxSelected)
             {
                 boxSelected = false;
             }
@@ -88,7 +88,7 @@ public class Room4BuildingBlocks : MonoBehaviour
                     Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
                     RaycastHit[] hits = null;
                     hits = Physics.RaycastAll(ray2, 50f, -7);
-                    for (int i = 0; i < Extensions.get_length(((System.Array)hits)); i++)
+                    for (int i = 0; i < Extensions.get_length(hits); i++)
                     {
                         if (hits[i].collider.name == "Out of Bounds")
                         {
@@ -102,7 +102,7 @@ public class Room4BuildingBlocks : MonoBehaviour
                             return;
                         }
                     }
-                    for (int i = 0; i < Extensions.get_length(((System.Array)hits)); i++)
+                    for (int i = 0; i < Extensions.get_length(hits); i++)
                     {
                         if (hits[i].collider.name == "StackBlocksPlane")
                         {
@@ -157,19 +157,19 @@ public class Room4BuildingBlocks : MonoBehaviour
                 displayLiteVersion = false;
             }
             if (GUI.Button(new Rect((iconWidth * 2), (Screen.height - iconWidth), iconWidth, iconWidth), buildIcon[14]))
-                CreateBox(14, Quaternion.Euler(0f, (float)(UnityEngine.Random.Range(0, 360)), 0f));
+                CreateBox(14, Quaternion.Euler(0f, UnityEngine.Random.Range(0, 360), 0f));
             if (GUI.Button(new Rect((iconWidth * 3), (Screen.height - iconWidth), iconWidth, iconWidth), buildIcon[15]))
                 CreateBox(15, Quaternion.identity);
             if (GUI.Button(new Rect((iconWidth * 4), (Screen.height - iconWidth), iconWidth, iconWidth), buildIcon[16]))
-                CreateBox(16, Quaternion.Euler(0f, (float)(UnityEngine.Random.Range(0, 360)), 0f));
+                CreateBox(16, Quaternion.Euler(0f, UnityEngine.Random.Range(0, 360), 0f));
             if (GUI.Button(new Rect((iconWidth * 5), (Screen.height - iconWidth), iconWidth, iconWidth), buildIcon[17]))
-                CreateBox(17, Quaternion.Euler(0f, (float)(UnityEngine.Random.Range(0, 360)), 0f));
+                CreateBox(17, Quaternion.Euler(0f, UnityEngine.Random.Range(0, 360), 0f));
             if (GUI.Button(new Rect((iconWidth * 6), (Screen.height - iconWidth), iconWidth, iconWidth), buildIcon[18]))
-                CreateBox(18, Quaternion.Euler(0f, (float)(UnityEngine.Random.Range(0, 360)), 0f));
+                CreateBox(18, Quaternion.Euler(0f, UnityEngine.Random.Range(0, 360), 0f));
             if (GUI.Button(new Rect((iconWidth * 7), (Screen.height - iconWidth), iconWidth, iconWidth), buildIcon[19]))
-                CreateBox(19, Quaternion.Euler(0f, (float)(UnityEngine.Random.Range(0, 360)), 0f));
+                CreateBox(19, Quaternion.Euler(0f, UnityEngine.Random.Range(0, 360), 0f));
             if (GUI.Button(new Rect((iconWidth * 8), (Screen.height - iconWidth), iconWidth, iconWidth), buildIcon[20]))
-                CreateBox(20, Quaternion.Euler(0f, (float)(UnityEngine.Random.Range(0, 360)), 0f));
+                CreateBox(20, Quaternion.Euler(0f, UnityEngine.Random.Range(0, 360), 0f));
         }
         if (iconSet == 1)
         {

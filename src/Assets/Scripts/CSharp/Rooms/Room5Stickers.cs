@@ -60,7 +60,7 @@ public class Room5Stickers : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             displayLiteVersion = false;
-            for (int i = 0; i < Extensions.get_length(((System.Array)hits)); i++)
+            for (int i = 0; i < Extensions.get_length(hits); i++)
                 if (hits[i].collider.tag == "Sticker" && hits[i].collider.gameObject.name.Substring(0, 5) != "Plate" && hits[i].collider.gameObject.name.Substring(0, 5) != "Chees")
                 {
                     AudioSource.PlayClipAtPoint(sfxClick, Camera.main.transform.position, 1f);
@@ -74,7 +74,7 @@ public class Room5Stickers : MonoBehaviour
                     newSticker = false;
                     return;
                 }
-            for (int i = 0; i < Extensions.get_length(((System.Array)hits)); i++)
+            for (int i = 0; i < Extensions.get_length(hits); i++)
                 if (hits[i].collider.gameObject.name.Substring(0, 5) == "Chees")
                 {
                     AudioSource.PlayClipAtPoint(sfxClick, Camera.main.transform.position, 1f);
@@ -88,7 +88,7 @@ public class Room5Stickers : MonoBehaviour
                     newSticker = false;
                     return;
                 }
-            for (int i = 0; i < Extensions.get_length(((System.Array)hits)); i++)
+            for (int i = 0; i < Extensions.get_length(hits); i++)
                 if (hits[i].collider.gameObject.name.Substring(0, 5) == "Plate")
                 {
                     AudioSource.PlayClipAtPoint(sfxClick, Camera.main.transform.position, 1f);
@@ -106,11 +106,11 @@ public class Room5Stickers : MonoBehaviour
         if (stickerName != "Null")
         {
             GameObject tempSticker = GameObject.Find(stickerName);
-            if (!((bool)((UnityEngine.Object)tempSticker)))
+            if (!tempSticker)
                 return;
             if (Input.GetMouseButton(0) && !newSticker)
             {
-                for (int i = 0; i < Extensions.get_length(((System.Array)hits)); i++)
+                for (int i = 0; i < Extensions.get_length(hits); i++)
                 {
                     if (hits[i].collider.name == "Chalk Board Boundary")
                     {
@@ -129,7 +129,7 @@ public class Room5Stickers : MonoBehaviour
             }
             else
             {
-                for (int i = 0; i < Extensions.get_length(((System.Array)hits)); i++)
+                for (int i = 0; i < Extensions.get_length(hits); i++)
                     if (hits[i].collider.name == "Chalk Board Boundary" && !newSticker)
                     {
                         AudioSource.PlayClipAtPoint(sfxTouch, Camera.main.transform.position, 1f);
@@ -142,7 +142,7 @@ public class Room5Stickers : MonoBehaviour
                 if (!newSticker)
                 {
                     stickerName = "Null";
-                    UnityEngine.Object.Destroy(((UnityEngine.Object)tempSticker));
+                    UnityEngine.Object.Destroy(tempSticker);
                     AudioSource.PlayClipAtPoint(sfxChh, Camera.main.transform.position, 0.5f);
                     showIcons = true;
                 }

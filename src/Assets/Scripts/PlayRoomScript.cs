@@ -288,10 +288,10 @@ public class PlayRoomScript : MonoBehaviour
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 				RaycastHit[] array2 = null;
 				array2 = Physics.RaycastAll(ray2, 200, -7);
-				GameObject gameObject = null;
+				GameObject touchSticker = null;
 				if (touchStickerName != "Null")
 				{
-					gameObject = GameObject.Find(touchStickerName);
+					touchSticker = GameObject.Find(touchStickerName);
 				}
 				if (Input.GetTouch(0).phase == TouchPhase.Began)
 				{
@@ -311,19 +311,19 @@ public class PlayRoomScript : MonoBehaviour
 						}
 					}
 				}
-				if (Input.GetTouch(0).phase == TouchPhase.Moved || (Input.GetTouch(0).phase == TouchPhase.Stationary && gameObject))
+				if (Input.GetTouch(0).phase == TouchPhase.Moved || (Input.GetTouch(0).phase == TouchPhase.Stationary && touchSticker))
 				{
 					for (int k = 0; k < UnityScript.Lang.Extensions.get_length(array2); k++)
 					{
 						if (array2[k].collider.tag == "ChalkBoard" && touchStickerSelected)
 						{
-							gameObject.transform.position = Vector3.Slerp(gameObject.transform.position, new Vector3(array2[k].point.x, array2[k].point.y + 0.5f, array2[k].point.z - zIndex), Time.deltaTime * 30);
-							gameObject.transform.localScale = new Vector3(0.3f, 0.1f, 0.3f);
+							touchSticker.transform.position = Vector3.Slerp(touchSticker.transform.position, new Vector3(array2[k].point.x, array2[k].point.y + 0.5f, array2[k].point.z - zIndex), Time.deltaTime * 30);
+							touchSticker.transform.localScale = new Vector3(0.3f, 0.1f, 0.3f);
 							return;
 						}
 						else if (array2[k].collider.name == "DragPlane" && touchStickerSelected)
 						{
-							gameObject.transform.position = Vector3.Slerp(gameObject.transform.position, new Vector3(array2[k].point.x, array2[k].point.y + 0.5f, array2[k].point.z), Time.deltaTime * 30);
+							touchSticker.transform.position = Vector3.Slerp(touchSticker.transform.position, new Vector3(array2[k].point.x, array2[k].point.y + 0.5f, array2[k].point.z), Time.deltaTime * 30);
 							return;
 						}
 					}
@@ -339,8 +339,8 @@ public class PlayRoomScript : MonoBehaviour
 							touchStickerSelected = false;
 							return;
 						}
-						gameObject.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
-						gameObject.transform.position = origStickerLoc[int.Parse(touchStickerName)];
+						touchSticker.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
+						touchSticker.transform.position = origStickerLoc[int.Parse(touchStickerName)];
 						AudioSource.PlayClipAtPoint(sfxChh, Camera.main.transform.position, 0.5f);
 					}
 				}
@@ -372,25 +372,25 @@ public class PlayRoomScript : MonoBehaviour
 				Ray ray4 = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit[] array4 = null;
 				array4 = Physics.RaycastAll(ray4, 200, -7);
-				GameObject gameObject2 = null;
+				GameObject mouseSticker = null;
 				if (touchStickerName2 != "Null")
 				{
-					gameObject2 = GameObject.Find(touchStickerName2);
+					mouseSticker = GameObject.Find(touchStickerName2);
 				}
-				if (gameObject2)
+				if (mouseSticker)
 				{
 					for (int n = 0; n < UnityScript.Lang.Extensions.get_length(array4); n++)
 					{
 						if (array4[n].collider.tag == "ChalkBoard" && mouseStickerSelected)
 						{
-							gameObject2.transform.position = Vector3.Slerp(gameObject2.transform.position, new Vector3(array4[n].point.x, array4[n].point.y, array4[n].point.z - zIndex), Time.deltaTime * 30);
-							gameObject2.transform.localScale = new Vector3(0.3f, 0.1f, 0.3f);
+							mouseSticker.transform.position = Vector3.Slerp(mouseSticker.transform.position, new Vector3(array4[n].point.x, array4[n].point.y, array4[n].point.z - zIndex), Time.deltaTime * 30);
+							mouseSticker.transform.localScale = new Vector3(0.3f, 0.1f, 0.3f);
 							return;
 						}
 						else if (array4[n].collider.name == "DragPlane" && mouseStickerSelected)
 						{
-							gameObject2.transform.position = Vector3.Slerp(gameObject2.transform.position, new Vector3(array4[n].point.x, array4[n].point.y + 0.5f, array4[n].point.z), Time.deltaTime * 30);
-							gameObject2.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
+							mouseSticker.transform.position = Vector3.Slerp(mouseSticker.transform.position, new Vector3(array4[n].point.x, array4[n].point.y + 0.5f, array4[n].point.z), Time.deltaTime * 30);
+							mouseSticker.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
 							return;
 						}
 					}
@@ -402,7 +402,7 @@ public class PlayRoomScript : MonoBehaviour
 				Ray ray5 = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit[] array5 = null;
 				array5 = Physics.RaycastAll(ray5, 200, -7);
-				GameObject gameObject3 = GameObject.Find(touchStickerName2);
+				GameObject mouseSticker = GameObject.Find(touchStickerName2);
 				for (int num = 0; num < UnityScript.Lang.Extensions.get_length(array5); num++)
 				{
 					if (array5[num].collider.tag == "ChalkBoard")
@@ -413,8 +413,8 @@ public class PlayRoomScript : MonoBehaviour
 					}
 					else
 					{
-						gameObject3.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
-						gameObject3.transform.position = origStickerLoc[int.Parse(touchStickerName2)];
+						mouseSticker.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
+						mouseSticker.transform.position = origStickerLoc[int.Parse(touchStickerName2)];
 						AudioSource.PlayClipAtPoint(sfxChh, Camera.main.transform.position, 0.5f);
 					}
 				}
@@ -462,8 +462,8 @@ public class PlayRoomScript : MonoBehaviour
 				if (bubbleSelected)
 				{
 					AudioSource.PlayClipAtPoint(sfxBoing, Camera.main.transform.position, 1);
-					GameObject gameObject = GameObject.Find(touchBubbleName);
-					UnityEngine.Object.Destroy(gameObject);
+					GameObject bubble = GameObject.Find(touchBubbleName);
+					UnityEngine.Object.Destroy(bubble);
 					numBubbles--;
 					bubbleSelected = false;
 					return;
@@ -729,9 +729,9 @@ public class PlayRoomScript : MonoBehaviour
 		}
 		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(boxPosition); i++)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(boxPrefab[tempColorNum], new Vector3(boxPosition[i].position.x + 109, boxPosition[i].position.y + 2.1374f, boxPosition[i].position.z + 4), Quaternion.Euler(0, 0, 180));
+			GameObject box = (GameObject)UnityEngine.Object.Instantiate(boxPrefab[tempColorNum], new Vector3(boxPosition[i].position.x + 109, boxPosition[i].position.y + 2.1374f, boxPosition[i].position.z + 4), Quaternion.Euler(0, 0, 180));
 			int num = i + 1;
-			gameObject.name = "box" + num;
+			box.name = "box" + num;
 		}
 		yield return new WaitForSeconds(0.6f);
 		canClick = true;

@@ -1,5 +1,4 @@
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -561,7 +560,7 @@ public class PlayRoomScript : MonoBehaviour
 				newBubble = (GameObject)UnityEngine.Object.Instantiate(rm2Bubble, letterPosition[4].transform.position, Quaternion.identity);
 				boxCount++;
 				randNum[0] = UnityEngine.Random.Range(0, 26);
-				newBubble.name = aUpAlphabet[RuntimeServices.UnboxInt32(randNum[0])] + boxCount;
+				newBubble.name = aUpAlphabet[(int)randNum[0]] + boxCount;
 				newBubble.tag = "Incomplete";
 				bubbleComplete = false;
 			}

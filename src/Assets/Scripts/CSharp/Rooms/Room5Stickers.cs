@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using UnityEngine;
 [Serializable]
@@ -170,7 +169,7 @@ public class Room5Stickers : MonoBehaviour
         if (displayLiteVersion)
             if (GUI.Button(new Rect((iconWidth * 3), (Screen.height / 2 - iconWidth), iconWidth * 4, iconWidth * 2), fullVersionImage))
                 displayLiteVersion = false;
-        if ((RuntimeServices.EqualityOperator(displayDoors, 1)))
+        if (displayDoors)
         {
             if (GUI.Button(new Rect(0f, (iconHeight * 5), (iconWidth * 0.5f), (iconHeight * 2)), doorLeftIcon) && guiScript.canClick)
                 guiScript.DoorClicked("Minus");

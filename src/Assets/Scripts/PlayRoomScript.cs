@@ -1183,8 +1183,4 @@ public class PlayRoomScript : MonoBehaviour
 			RoomEnter(6);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -41,7 +41,7 @@ public class StickerGuiMenu : MonoBehaviour
     public GameObject[] fishSticker;
     public GameObject[] fancyIconSticker;
 
-    public new virtual void Start()
+    public virtual void Start()
     {
         iconSet = IconSet.Nothing;
         stickerScript = (Room5Stickers)GetComponent(typeof (Room5Stickers));
@@ -49,7 +49,7 @@ public class StickerGuiMenu : MonoBehaviour
         iconHeight = Screen.height/6;
     }
 
-    public new virtual void OnGUI()
+    public virtual void OnGUI()
     {
         if (GameMusic.displayInstructions)
         {
@@ -251,9 +251,5 @@ public class StickerGuiMenu : MonoBehaviour
         curTex = ++curTex % bgTex.Length;
         bgPlane.renderer.material.mainTexture = bgTex[curTex];
         AudioSource.PlayClipAtPoint(sfxSwitch, Camera.main.transform.position, 1);
-    }
-
-    public virtual void Main()
-    {
     }
 }

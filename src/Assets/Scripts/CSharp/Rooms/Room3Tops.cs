@@ -10,9 +10,6 @@ public class Room3Tops : MonoBehaviour
     public AudioClip sfxHydrant;
     private bool topRoomReloaded;
     private int randTop;
-    public Room3Tops()
-    {
-    }
     public virtual void Start()
     {
         bool isLiteVersion = true;
@@ -70,8 +67,5 @@ public class Room3Tops : MonoBehaviour
     {
         if (GUI.Button(new Rect(0f, 0f, 60f, 60f), "Reset"))
             Reload();
-    }
-    public virtual void Main()
-    {
     }
 }

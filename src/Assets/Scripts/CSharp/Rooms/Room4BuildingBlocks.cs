@@ -216,7 +216,4 @@ public class Room4BuildingBlocks : MonoBehaviour
             if (GUI.Button(new Rect((iconWidth * 3), (Screen.height / 2 - iconWidth), iconWidth * 4, iconWidth * 2), fullVersionImage))
                 displayLiteVersion = false;
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -34,9 +34,6 @@ public class Room5Stickers : MonoBehaviour
     private bool showIcons { get { return StickerGuiMenu.showMenu; } set { StickerGuiMenu.showMenu = value; } }
     private StickerGuiMenu stickerGuiScript;
     private int zIndex;
-    public Room5Stickers()
-    {
-    }
     public virtual void Start()
     {
         guiScript = (GuiScript)GameObject.Find("Game Music(Clone)").GetComponent(typeof(GuiScript));
@@ -197,8 +194,5 @@ public class Room5Stickers : MonoBehaviour
         instSticker.rigidbody.velocity = new Vector3(0f, -30f, 0f);
         stickerName = instSticker.name;
         AudioSource.PlayClipAtPoint(sfxCreateSticker, Camera.main.transform.position, 1f);
-    }
-    public virtual void Main()
-    {
     }
 }

@@ -167,14 +167,14 @@ public class Room1Alphabet : MonoBehaviour {
         {
             if (upperCase)  prefabLetter.name = aUpAlphabet[(int)randNum[i]];
             else     prefabLetter.name = aLowAlphabet[(int)randNum[i]];
-            GameObject tmpLet = (GameObject)Instantiate(prefabLetter,letterPosition[i].transform.position,Quaternion.AngleAxis(180,Vector3.up));
+            Instantiate(prefabLetter,letterPosition[i].transform.position,Quaternion.AngleAxis(180,Vector3.up));
         }
         yield return new WaitForSeconds(0.3f);
 
         if (upperCase) prefabCorrectLetter.name = aLowAlphabet[(int)randNum[(int)randNum[3]]];
         else  prefabCorrectLetter.name = aUpAlphabet[(int)randNum[(int)randNum[3]]];
         PlayRoomScript.answerLetter = true;
-        GameObject tmpLetAns = (GameObject)Instantiate(prefabCorrectLetter, letterPosition[3].transform.position, Quaternion.Euler(0,244,0));
+        Instantiate(prefabCorrectLetter, letterPosition[3].transform.position, Quaternion.Euler(0,244,0));
         
     }
 

@@ -101,7 +101,7 @@ private AudioSource sfxLetter;
 				instructions = "Press to Start";
 				break;
 			}
-			Rect window = GUI.Window(0, new Rect(bgImageX, bgImageY,iconWidth*6,iconWidth2*6), DoMyWindow, "Instructions");
+			GUI.Window(0, new Rect(bgImageX, bgImageY,iconWidth*6,iconWidth2*6), DoMyWindow, "Instructions");
 		}
 	}
     

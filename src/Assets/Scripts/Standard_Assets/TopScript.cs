@@ -66,8 +66,6 @@ public class TopScript : UnityEngine.MonoBehaviour {
 		if ((GameMusic.displayInstructions)) {
 			return ;
 		}
-		var ray = UnityEngine.Camera.main.ScreenPointToRay (UnityEngine.Input.mousePosition);
-		var hit = new UnityEngine.RaycastHit ();
 		distMoved = UnityEngine.Mathf.Abs (UnityEngine.Input.mousePosition.x - oldTouchPosition.x);
 		oldTouchPosition.x = UnityEngine.Input.mousePosition.x;
 		if (!complete) {
@@ -189,7 +187,7 @@ public class TopScript : UnityEngine.MonoBehaviour {
 			instBall = 0;
 			complete = true;
 			if ((gameObject.name == "Baseball Stuff(Clone)")) {
-				var bat = (UnityEngine.GameObject)UnityEngine.GameObject.Find ("Bat");
+				var bat = UnityEngine.GameObject.Find ("Bat");
 				startScale = bat.transform.localScale;
 				endScale = startScale * 1.8f;
 				var groundedPos = new UnityEngine.Vector3 (bat.transform.position.x, 0, bat.transform.position.z);
@@ -209,10 +207,10 @@ public class TopScript : UnityEngine.MonoBehaviour {
 				bat.rigidbody.constraints = UnityEngine.RigidbodyConstraints.None;
 			}
 			if ((gameObject.name == "Dice") || (gameObject.name == "Basketball(Clone)")) {
-				var GO = (UnityEngine.GameObject[])UnityEngine.GameObject.FindGameObjectsWithTag ("Top");
-				for (int i=0; i < GO.GetLength(0); ++i) {
-					GO[i].rigidbody.AddForce (new UnityEngine.Vector3 (UnityEngine.Random.Range (-500, 500), UnityEngine.Random.Range (700, 900), UnityEngine.Random.Range (-200, 200)), UnityEngine.ForceMode.Acceleration);
-					GO[i].transform.Rotate (new UnityEngine.Vector3 (UnityEngine.Random.Range (-500, 500), UnityEngine.Random.Range (700, 900), UnityEngine.Random.Range (-200, 200)));
+				var tops = UnityEngine.GameObject.FindGameObjectsWithTag ("Top");
+				for (int i=0; i < tops.Length; ++i) {
+					tops[i].rigidbody.AddForce (new UnityEngine.Vector3 (UnityEngine.Random.Range (-500, 500), UnityEngine.Random.Range (700, 900), UnityEngine.Random.Range (-200, 200)), UnityEngine.ForceMode.Acceleration);
+					tops[i].transform.Rotate (new UnityEngine.Vector3 (UnityEngine.Random.Range (-500, 500), UnityEngine.Random.Range (700, 900), UnityEngine.Random.Range (-200, 200)));
 				}
 			}
 			float scaleT = 0.0f;
@@ -221,7 +219,7 @@ public class TopScript : UnityEngine.MonoBehaviour {
 				if ((bubbleExplosion)) {
 					bubbleExplosion.enableEmission = true;
 				}
-				scaleT = (float)(scaleT + UnityEngine.Time.deltaTime * rate);
+				scaleT = scaleT + UnityEngine.Time.deltaTime * rate;
 				transform.localScale = UnityEngine.Vector3.Lerp (startScale, endScale, scaleT);
 				yield return null;
 			}
@@ -244,11 +242,11 @@ public class TopScript : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void AddSong (UnityEngine.AudioClip clip) {
-		var trash = (UnityEngine.GameObject[])UnityEngine.GameObject.FindGameObjectsWithTag ("Delete");
+		var trash = UnityEngine.GameObject.FindGameObjectsWithTag ("Delete");
 		for (int i=0; i < (trash).Length; ++i) {
 			UnityEngine.Object.Destroy (trash[i]);
 		}
-		go = (UnityEngine.GameObject) new UnityEngine.GameObject ("Spin Audio");
+		go = new UnityEngine.GameObject ("Spin Audio");
 		go.tag = "Delete";
 		go.transform.position = UnityEngine.Camera.main.transform.position;
 		source = (UnityEngine.AudioSource) go.AddComponent (typeof(UnityEngine.AudioSource));

@@ -7,7 +7,7 @@ using UnityEngine;
 public class LetterScript : MonoBehaviour {
 	
 	public virtual void Start () {
-		bool changeX = false;
+		bool isAnswerLetter = false;
 		// for initiating Rm2 and challenge scenes.
 		if (gameObject.tag == "Letter" || gameObject.tag == "CorrectLetter") {
 			gameObject.name = gameObject.name.Substring(0, 1);
@@ -19,9 +19,9 @@ public class LetterScript : MonoBehaviour {
 		}
 		if(PlayRoomScript.answerLetter) {
 			PlayRoomScript.answerLetter = false;
-			changeX = true;
+			isAnswerLetter = true;
 		}
-		if (gameObject.tag == "Letter" && !PlayRoomScript.answerLetter && !changeX){
+		if (gameObject.tag == "Letter" && !PlayRoomScript.answerLetter && !isAnswerLetter){
 				gameObject.AddComponent("HingeJoint");
 				hingeJoint.anchor = new Vector3(0, 5, 0);
 				rigidbody.AddForce(Vector3.forward * Random.Range(1f,3), ForceMode.Impulse);

@@ -133,7 +133,7 @@ public class Room2Bowling : MonoBehaviour {
          blocksHit = 0;
          totalBlocks = 0;
         GameObject[] tempWall = GameObject.FindGameObjectsWithTag("PrefWall");
-        foreach (GameObject notLike in tempWall) Destroy(notLike);
+        foreach (GameObject wall in tempWall) Destroy(wall);
         GameObject[] removeParts = GameObject.FindGameObjectsWithTag("Particle");
         foreach (GameObject removepart in removeParts) Destroy(removepart);
         if (UniversalScript.liteVersion == true ) currentWall = (currentWall + 1) % 3;

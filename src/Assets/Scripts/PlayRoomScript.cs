@@ -744,8 +744,7 @@ public class PlayRoomScript : MonoBehaviour
 		{
 			textBox[i] = GameObject.Find("box" + i);
 		}
-		int num = obj;
-		switch (num)
+		switch (obj)
 		{
 		case 0:
 			textBox[8].renderer.material.mainTexture = (Texture)Resources.Load("Uppercase/B" + colorChoice);

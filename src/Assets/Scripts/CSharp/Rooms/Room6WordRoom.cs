@@ -339,16 +339,16 @@ public class Room6WordRoom : MonoBehaviour {
 
 		//Destroying All Previous Game Objects
 
-		var destroyAni = GameObject.FindGameObjectsWithTag("WordRoomAnswer");
-		foreach (GameObject objStick1 in destroyAni)
-			Destroy(objStick1);
+		var answers = GameObject.FindGameObjectsWithTag("WordRoomAnswer");
+		foreach (GameObject answer in answers)
+			Destroy(answer);
 
 		timeLastHit = Time.time;
 		firstRound = false;
 
 		var destroyBox = GameObject.FindGameObjectsWithTag("Box");
-		foreach (GameObject objStick2 in destroyBox)
-			Destroy(objStick2);
+		foreach (GameObject box in destroyBox)
+			Destroy(box);
 		
 		//Turn off Emitters [Fireworks]
 		for (var x = 0; x < partFireworks1.Length; x++)

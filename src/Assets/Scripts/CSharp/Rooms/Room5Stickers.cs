@@ -155,9 +155,9 @@ public class Room5Stickers : MonoBehaviour
         iconHeight = (Screen.height / 13);
         iconRow1 = (Screen.height - (iconHeight * 2));
         iconRow2 = (Screen.height - iconHeight);
-        GameObject[] foodFoodsDel = GameObject.FindGameObjectsWithTag("Sticker");
-        for (int i = 0; i < foodFoodsDel.Length; i++)
-            UnityEngine.Object.Destroy(foodFoodsDel[i]);
+        GameObject[] stickers = GameObject.FindGameObjectsWithTag("Sticker");
+        for (int i = 0; i < stickers.Length; i++)
+            UnityEngine.Object.Destroy(stickers[i]);
         showIcons = true;
         zIndex = 10;
     }

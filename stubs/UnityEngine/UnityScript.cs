@@ -8,7 +8,6 @@ namespace UnityScript.Lang
 	{
 		readonly List<object> items;
 		public Array(params object[] items) { this.items = new List<object>(items); }
-		public int length { get { return items.Count; } }
 		public object this[int index]
 		{
 			get { return items[index]; }
